@@ -8,13 +8,13 @@ using System.Reflection;
 using System.Threading;
 
 using Talratix.Forms;
-
+using Talratix.Data.Core;
 using Talratix.Business;
 using Talratix.Logging;
 using Talratix.SIP2;
 
 using Talratix.SIP2.Parameters;
-using Talratix.SIP2.Parameters.SIP2LoadClass;
+using DatabaseTable = Talratix.SIP2.Parameters.SIP2LoadClass.DatabaseTable;
 
 using MRG.Controls.UI;
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Talratix.Business;
 using Talratix.Data.Core;
 using Talratix.Logging;
+using Talratix.Forms;
 using Talratix.SIP2.Parameters;
 using System.IO;
 using System.Text;

@@ -13,7 +13,7 @@ using Talratix.Data;
 using Talratix.Logging;
 using Talratix.SIP2.Parameters;
 using Talratix.Forms;
-using DIYParamsToSIP2;
+using Talratix.DIYParamsToSIP2;
 using Talratix.SIP2;
 
 namespace TormeVex

@@ -6,6 +6,7 @@ using Talratix.Data;
 using Talratix.Data.Core;
 using Talratix.Business;
 using Talratix.Logging;
+using Talratix.Forms;
 using Talratix.SIP2.Parameters;
 
 

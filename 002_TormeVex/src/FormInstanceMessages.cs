@@ -9,6 +9,7 @@ using Talratix.Business ;
 using Talratix.Data.Core ;
 using Talratix.Data ;
 using Talratix.Logging;
+using Talratix.Forms;
 using Talratix.SIP2.Parameters;
 
 namespace TormeVex

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TormeVex.Tests
+{
+	/// <summary>
+	/// Answers the dialogs a call opens, as a user would: each answer gets the next modal form
+	/// that shows, in order, and presses its buttons.
+	/// </summary>
+	internal static class Ui
+	{
+		public static List<string> Run(Action action, params Action<Form>[] answers)
+		{
+			List<string> seen = new List<string>();
+			HashSet<Form> answered = new HashSet<Form>();
+			int next = 0;
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
+				if (top == null)
+				{
+					return;
+				}
+				answered.Add(top);
+				seen.Add(top.GetType().Name + ": " + Text(top));
+				if (next < answers.Length)
+				{
+					answers[next++](top);
+				}
+				else
+				{
+					top.DialogResult = DialogResult.Cancel;
+					top.Close();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			Assert.True(next == answers.Length, "dialogs answered " + next + " of " + answers.Length + ": " + string.Join(" | ", seen));
+			return seen;
+		}
+
+		/// <summary>Presses the button whose text is given, ignoring '&amp;'.</summary>
+		public static Action<Form> Press(string text)
+		{
+			return form => Button(form, text).PerformClick();
+		}
+
+		public static Button Button(Control parent, string text)
+		{
+			foreach (Control c in All(parent))
+			{
+				if (c is Button && c.Text.Replace("&", "").Equals(text, StringComparison.OrdinalIgnoreCase))
+				{
+					return (Button)c;
+				}
+			}
+			throw new InvalidOperationException("No button '" + text + "' on " + parent.GetType().Name);
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).First();
+		}
+
+		/// <summary>The form's caption and, for a message box, its message.</summary>
+		public static string Text(Form form)
+		{
+			FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			return form.Text + (field == null ? "" : " " + field.GetValue(form));
+		}
+
+		private static IEnumerable<Control> All(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control child in All(c))
+				{
+					yield return child;
+				}
+			}
+		}
+
+		#region reflection
+		public static object Call(object target, string method, params object[] args)
+		{
+			MethodInfo mi = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+				.First(m => m.Name == method && m.GetParameters().Length == args.Length);
+			try
+			{
+				return mi.Invoke(target, args);
+			}
+			catch (TargetInvocationException ex)
+			{
+				throw ex.InnerException;
+			}
+		}
+
+		public static T Get<T>(object target, string field)
+		{
+			return (T)FieldOf(target.GetType(), field).GetValue(target);
+		}
+
+		public static void Set(object target, string field, object value)
+		{
+			FieldOf(target.GetType(), field).SetValue(target, value);
+		}
+
+		private static FieldInfo FieldOf(Type type, string field)
+		{
+			for (Type t = type; t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (fi != null)
+				{
+					return fi;
+				}
+			}
+			throw new MissingFieldException(type.Name, field);
+		}
+		#endregion
+
+		/// <summary>A fresh database file built from the stand-in script on first use.</summary>
+		public static string NewDatabase()
+		{
+			return "Data Source=" + Path.Combine(Path.GetTempPath(), "tv-" + Guid.NewGuid().ToString("N") + ".db");
+		}
+	}
+}
