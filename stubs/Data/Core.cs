@@ -431,7 +431,7 @@ namespace Talratix.Data.Core
 				conn.Open();
 				if (create)
 				{
-					string script = Path.Combine(Path.GetDirectoryName(typeof(BusinessEntity).Assembly.Location), SCRIPT);
+					string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SCRIPT);
 					using (SqliteCommand command = conn.CreateCommand())
 					{
 						command.CommandText = File.ReadAllText(script);

@@ -33,7 +33,10 @@ namespace TormeVex.Tests
 				seen.Add(top.GetType().Name + ": " + Text(top));
 				if (next < answers.Length)
 				{
-					answers[next++](top);
+					// Answered outside the Tick: Mono does not raise a timer's Tick again while it
+					// runs, so a dialog that the answer opens (a refusal message) was never answered.
+					Action<Form> answer = answers[next++];
+					top.BeginInvoke((Action)(() => answer(top)));
 				}
 				else
 				{
