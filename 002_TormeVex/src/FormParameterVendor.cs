@@ -32,6 +32,10 @@ namespace TormeVex
         private const string DIYVENDORFILENAME = @"\DIYVendorDIYType.xml";
 
         private string locationCode;
+
+        /// <summary>
+        /// The new instance's id once OK has created it, otherwise 0.
+        /// </summary>
         private int newInstanceId;
 
         /// <summary>
@@ -41,6 +45,12 @@ namespace TormeVex
         /// </summary>
         private List<string> diyTypes;
         private List<SIP2Parameter> parameters;
+
+        /// <summary>
+        /// The vendor's process parameters (ParametersToProcess) it is allowed. As in FormDIY they
+        /// get no parameter row, only a cross-reference, so they are not listed.
+        /// </summary>
+        private List<string> processTypes;
 
         private System.Windows.Forms.Button buttonCreate;
         private System.Windows.Forms.Label label10;
@@ -72,14 +82,6 @@ namespace TormeVex
             loadingOrEditing = true;
             InitGrid();
             loadingOrEditing = false;
-        }
-
-        /// <summary>
-        /// The new instance's id once OK has created it, otherwise 0.
-        /// </summary>
-        public int NewInstanceId
-        {
-            get { return newInstanceId; }
         }
 
         /// <summary>
@@ -134,14 +136,23 @@ namespace TormeVex
         {
             diyTypes = new List<string>();
             parameters = new List<SIP2Parameter>();
+            processTypes = new List<string>();
 
             VendorMap vendorMap = DIYVendorDIYType.Load(Application.StartupPath + DIYVENDORFILENAME).GetVendorMap(vendorName);
             DIYParams diyParams = DIYParams.ReadXml(Application.StartupPath + DIYPARAMFILENAME);
+            Vendor vendor = Vendors.ReadXml(Application.StartupPath + VENDORFILENAME).Vendor.Find(v => v.Name.Equals(vendorName));
+            List<string> vendorProcessTypes = vendor == null ? new List<string>() :
+                vendor.Messages.SelectMany(m => m.ProcessParameters).Select(x => x.Param).ToList();
 
             foreach (DIYParam d in diyParams.DIYParam.OrderBy(x => x.Description))
             {
                 if (vendorMap == null || !vendorMap.ValidDIYType(d.DIYType))
                 {
+                    continue;
+                }
+                if (vendorProcessTypes.Contains(d.DIYType))
+                {
+                    processTypes.Add(d.DIYType);
                     continue;
                 }
 
@@ -424,7 +435,8 @@ namespace TormeVex
 
         /// <summary>
         /// Writes the instance, named after the vendor, and every listed parameter with its source
-        /// and target values, recording which DIY type each parameter stands for. Then builds the
+        /// and target values, recording which DIY type each parameter stands for (a process
+        /// parameter is recorded with 0, as FormDIY does). Then builds the
         /// vendor's messages from those cross-references, keyed by DIY type alone as in a
         /// non-DIY build. A failure rolls back what is unsaved, removes an instance left behind,
         /// and returns false.
@@ -491,6 +503,13 @@ namespace TormeVex
                     xref.Value = parameterId;
                     xrefs.DIYxRefs.Add(xref);
                 }
+                foreach (string processType in processTypes)
+                {
+                    DIYParamXref xref = new DIYParamXref();
+                    xref.Key = processType;
+                    xref.Param = processType;
+                    xrefs.DIYxRefs.Add(xref);
+                }
                 sources.Save();
                 targets.Save();
 
@@ -523,12 +542,12 @@ namespace TormeVex
             return true;
         }
 
+        /// <summary>
+        /// Off while an edit is pending (EnableButtons), so the closing handler only has to create
+        /// the instance.
+        /// </summary>
         private void buttonCreate_Click(object sender, EventArgs e)
         {
-            if (editPending && !OnSave())
-            {
-                return;
-            }
             DialogResult = DialogResult.OK;
             this.Close();
         }

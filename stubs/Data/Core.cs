@@ -620,9 +620,12 @@ namespace Talratix.Data.Core
 	{
 		public List<Column> Columns = new List<Column>();
 
+		/// <summary>
+		/// An unknown name gives a column with an empty data type.
+		/// </summary>
 		public Column FindFriendlyColumn(string name)
 		{
-			return Columns.Find(c => c.Name.Equals(name));
+			return Columns.Find(c => c.Name.Equals(name)) ?? new Column(name, string.Empty);
 		}
 	}
 
