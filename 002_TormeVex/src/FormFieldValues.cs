@@ -1684,7 +1684,8 @@ namespace TormeVex
 
         private void dataGridValues_CurrentCellChanged(object sender, EventArgs e)
         {
-            if (loadingOrEditing)
+            // Mono also raises this while the grid's handle is created, before any row is current.
+            if (loadingOrEditing || dataGridValues.CurrentRow == null)
             {
                 return;
             }
