@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +22,7 @@ namespace TormeVex.Tests
 			List<string> seen = new List<string>();
 			HashSet<Form> answered = new HashSet<Form>();
 			int next = 0;
+			Exception failure = null;
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
@@ -36,7 +38,21 @@ namespace TormeVex.Tests
 					// Answered outside the Tick: Mono does not raise a timer's Tick again while it
 					// runs, so a dialog that the answer opens (a refusal message) was never answered.
 					Action<Form> answer = answers[next++];
-					top.BeginInvoke((Action)(() => answer(top)));
+					top.BeginInvoke((Action)(() =>
+					{
+						try
+						{
+							answer(top);
+						}
+						catch (Exception ex)
+						{
+							// Lost in the dialog's loop under Mono, and the dialog stayed open: the
+							// test hung. Kept for Run to throw, and the dialog closed.
+							failure = failure ?? ex;
+							top.DialogResult = DialogResult.Cancel;
+							top.Close();
+						}
+					}));
 				}
 				else
 				{
@@ -53,6 +69,10 @@ namespace TormeVex.Tests
 			{
 				timer.Stop();
 				timer.Dispose();
+			}
+			if (failure != null)
+			{
+				ExceptionDispatchInfo.Capture(failure).Throw();
 			}
 			Assert.True(next == answers.Length, "dialogs answered " + next + " of " + answers.Length + ": " + string.Join(" | ", seen));
 			return seen;
