@@ -486,8 +486,8 @@ namespace TormeVex
             try
             {
                 int thisRow = dataGridMessages.CurrentRow.Index;
-                SIP2MasterMessage.MessageType messageType = (SIP2MasterMessage.MessageType)Enum.Parse(typeof(SIP2MasterMessage.MessageType),dataGridMessages.SelectedCells[3].Value.ToString());
-                if (dataGridMessages.SelectedCells[1].Value.ToString().Equals("99"))
+                SIP2MasterMessage.MessageType messageType = (SIP2MasterMessage.MessageType)Enum.Parse(typeof(SIP2MasterMessage.MessageType),dataGridMessages.CurrentRow.Cells[3].Value.ToString());
+                if (dataGridMessages.CurrentRow.Cells[1].Value.ToString().Equals("99"))
                 {
                     buttonDelete.Enabled = false;
                 }

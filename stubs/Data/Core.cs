@@ -71,14 +71,14 @@ namespace Talratix.Data.Core
 		}
 
 		/// <summary>
-		/// Searches forward from the current row for a row whose column holds the value, compared
+		/// Searches the loaded rows from the first for a row whose column holds the value, compared
 		/// as text. The cursor moves to the row found and stays put when none is.
 		/// </summary>
 		public bool FindRow(string column, object value)
 		{
 			List<DataRow> rows = LiveRows();
 			string text = Convert.ToString(value);
-			for (int x = position; x < rows.Count; x++)
+			for (int x = 0; x < rows.Count; x++)
 			{
 				if (Convert.ToString(rows[x][column]).Equals(text))
 				{
