@@ -18,28 +18,12 @@ namespace TormeVex.Tests
 	/// </summary>
 	public abstract class DiySupport : IDisposable
 	{
-		private static readonly string[] DATAFILES = { "VendorsConversion.xml", "DIYParametersConversion.xml", "MasterFieldTypes.xml", "DIYVendorDIYType.xml" };
-
-		private readonly List<string> copied = new List<string>();
+		private readonly List<string> copied = Ui.PlaceDataFiles();
 		private readonly List<Form> forms = new List<Form>();
 
-		/// <summary>
-		/// The part reads its data files from Application.StartupPath, which under the test host is
-		/// the host's folder, not the test's: they are copied there for the test and removed after.
-		/// </summary>
 		protected DiySupport()
 		{
 			Db = Ui.NewDatabase();
-			string source = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory).TrimEnd(Path.DirectorySeparatorChar);
-			if (!source.Equals(Path.GetFullPath(Application.StartupPath).TrimEnd(Path.DirectorySeparatorChar)))
-			{
-				foreach (string file in DATAFILES)
-				{
-					string target = Path.Combine(Application.StartupPath, file);
-					File.Copy(Path.Combine(source, file), target, true);
-					copied.Add(target);
-				}
-			}
 		}
 
 		public void Dispose()

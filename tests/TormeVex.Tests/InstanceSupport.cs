@@ -24,61 +24,25 @@ namespace TormeVex.Tests
 	{
 		protected const string LOCATION = "MAIN";
 
-		private static readonly string[] DATAFILES = { "VendorsConversion.xml", "DIYParametersConversion.xml", "MasterFieldTypes.xml", "DIYVendorDIYType.xml" };
+		private readonly List<string> copied = Ui.PlaceDataFiles();
+		private readonly Watchdog watchdog = new Watchdog(30000);
 
-		private readonly List<string> copied = new List<string>();
-		private readonly Timer watchdog = new Timer { Interval = 30000 };
-		private readonly List<string> leftOpen = new List<string>();
-
-		/// <summary>
-		/// The forms read their data files from Application.StartupPath, which under the test host
-		/// is the host's folder: they are copied there for the test, and those that were not there
-		/// are removed after.
-		/// </summary>
 		protected InstanceSupport()
 		{
-			foreach (string file in DATAFILES)
-			{
-				string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
-				string target = Path.Combine(Application.StartupPath, file);
-				if (!File.Exists(target))
-				{
-					copied.Add(target);
-				}
-				if (!File.Exists(target) || File.ReadAllText(target) != File.ReadAllText(source))
-				{
-					File.Copy(source, target, true);
-				}
-			}
-
 			Db = Ui.NewDatabase();
 			ErrorPath = Path.Combine(Path.GetTempPath(), "tv-instance-tests.xml");
 			// The data layer builds the file from the stand-in script on its first connection.
 			new Sip2Instances { ConnectionString = Db }.Query.Load();
-
-			// A dialog nobody answers would hang the run: after the bound every open dialog is
-			// cancelled and the test fails.
-			watchdog.Tick += (s, e) =>
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-				{
-					leftOpen.Add(Ui.Text(form));
-					form.DialogResult = DialogResult.Cancel;
-					form.Close();
-				}
-			};
-			watchdog.Start();
 		}
 
 		public void Dispose()
 		{
-			watchdog.Dispose();
 			foreach (string file in copied)
 			{
 				File.Delete(file);
 			}
 			File.Delete(Db.Substring("Data Source=".Length));
-			Assert.True(leftOpen.Count == 0, "dialogs left open: " + string.Join(" | ", leftOpen));
+			watchdog.Dispose();
 		}
 
 		/// <summary>"Data Source=..." of this test's database.</summary>

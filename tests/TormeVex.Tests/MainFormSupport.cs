@@ -21,8 +21,7 @@ namespace TormeVex.Tests
 
 		private readonly string configFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalratixConfig.xml");
 		private readonly List<Form> forms = new List<Form>();
-		private readonly Timer watchdog = new Timer { Interval = 15000 };
-		private readonly List<string> leftOpen = new List<string>();
+		private readonly Watchdog watchdog = new Watchdog(15000);
 
 		protected MainFormSupport()
 		{
@@ -41,24 +40,10 @@ namespace TormeVex.Tests
 			File.Delete(LocalConfig);
 			Config = new TalratixConfig("TormeVex");
 			Assert.True(Config.Load());
-
-			// A dialog that stays open would hang the run: after the bound every open dialog is
-			// cancelled and the test fails.
-			watchdog.Tick += (s, e) =>
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-				{
-					leftOpen.Add(Ui.Text(form));
-					form.DialogResult = DialogResult.Cancel;
-					form.Close();
-				}
-			};
-			watchdog.Start();
 		}
 
 		public void Dispose()
 		{
-			watchdog.Dispose();
 			foreach (Form form in forms)
 			{
 				form.Dispose();
@@ -66,7 +51,7 @@ namespace TormeVex.Tests
 			File.Copy(Original, configFile, true);
 			File.Delete(Original);
 			File.Delete(LocalConfig);
-			Assert.True(leftOpen.Count == 0, "dialogs left open: " + string.Join(" | ", leftOpen));
+			watchdog.Dispose();
 		}
 
 		private string Original

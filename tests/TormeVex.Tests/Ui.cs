@@ -159,10 +159,66 @@ namespace TormeVex.Tests
 		}
 		#endregion
 
+		private static readonly string[] DATAFILES = { "VendorsConversion.xml", "DIYParametersConversion.xml", "MasterFieldTypes.xml", "DIYVendorDIYType.xml" };
+
+		/// <summary>
+		/// The forms read their data files from Application.StartupPath, which under the test host
+		/// is the host's folder, not the test's: they are copied there, and those that were not
+		/// there are given back, to be removed after the test.
+		/// </summary>
+		public static List<string> PlaceDataFiles()
+		{
+			List<string> added = new List<string>();
+			foreach (string file in DATAFILES)
+			{
+				string source = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+				string target = Path.GetFullPath(Path.Combine(Application.StartupPath, file));
+				if (!source.Equals(target))
+				{
+					if (!File.Exists(target))
+					{
+						added.Add(target);
+					}
+					File.Copy(source, target, true);
+				}
+			}
+			return added;
+		}
+
 		/// <summary>A fresh database file built from the stand-in script on first use.</summary>
 		public static string NewDatabase()
 		{
 			return "Data Source=" + Path.Combine(Path.GetTempPath(), "tv-" + Guid.NewGuid().ToString("N") + ".db");
+		}
+	}
+	/// <summary>
+	/// A dialog that stays open would hang the run: after the bound every open dialog is
+	/// cancelled, and Dispose fails the test.
+	/// </summary>
+	internal sealed class Watchdog : IDisposable
+	{
+		private readonly Timer timer;
+		private readonly List<string> leftOpen = new List<string>();
+
+		public Watchdog(int interval)
+		{
+			timer = new Timer { Interval = interval };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+				{
+					leftOpen.Add(Ui.Text(form));
+					form.DialogResult = DialogResult.Cancel;
+					form.Close();
+				}
+			};
+			timer.Start();
+		}
+
+		public void Dispose()
+		{
+			timer.Dispose();
+			Assert.True(leftOpen.Count == 0, "dialogs left open: " + string.Join(" | ", leftOpen));
 		}
 	}
 }
