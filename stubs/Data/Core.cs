@@ -111,15 +111,6 @@ namespace Talratix.Data.Core
 			position = RowCount - 1;
 		}
 
-		public void MarkAsDeleted()
-		{
-			CurrentRow().Delete();
-			if (position > 0 && position >= RowCount)
-			{
-				position = RowCount - 1;
-			}
-		}
-
 		public void DeleteAll()
 		{
 			foreach (DataRow row in LiveRows())
@@ -219,12 +210,6 @@ namespace Talratix.Data.Core
 		{
 			object value = GetColumn(column);
 			return value == null ? (DateTime?)null : Convert.ToDateTime(value);
-		}
-
-		protected bool? GetBool(string column)
-		{
-			object value = GetColumn(column);
-			return value == null ? (bool?)null : Convert.ToBoolean(value);
 		}
 
 		protected void SetColumn(string column, object value)
@@ -553,7 +538,7 @@ namespace Talratix.Data.Core
 
 	public class WhereParameter
 	{
-		public enum OperatorType { Equal, NotEqual, In, IN = In, NotIn, NOT_IN = NotIn, Like, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual, IsNull, IsNotNull }
+		public enum OperatorType { Equal, NotEqual, In, IN = In, NotIn }
 		public enum ConjunctionType { And, Or }
 		public enum DirectionType { Asc, ASC = Asc, Ascending = Asc, Descending }
 
@@ -592,22 +577,8 @@ namespace Talratix.Data.Core
 						args.Add(item.Trim().Trim('\''));
 					}
 					return column + (Operator == OperatorType.NotIn ? " NOT IN (" : " IN (") + string.Join(", ", marks.ToArray()) + ")";
-				case OperatorType.IsNull:
-					return column + " IS NULL";
-				case OperatorType.IsNotNull:
-					return column + " IS NOT NULL";
 			}
-			string op;
-			switch (Operator)
-			{
-				case OperatorType.NotEqual: op = " <> "; break;
-				case OperatorType.Like: op = " LIKE "; break;
-				case OperatorType.GreaterThan: op = " > "; break;
-				case OperatorType.GreaterThanOrEqual: op = " >= "; break;
-				case OperatorType.LessThan: op = " < "; break;
-				case OperatorType.LessThanOrEqual: op = " <= "; break;
-				default: op = " = "; break;
-			}
+			string op = Operator == OperatorType.NotEqual ? " <> " : " = ";
 			args.Add(value);
 			return column + op + "@p" + (args.Count - 1);
 		}
