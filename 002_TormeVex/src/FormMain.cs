@@ -472,6 +472,7 @@ namespace TormeVex
 					strBuild.Append("Start TormeVex again to enter the valid licence code.\n\n") ;
 					Utils.ShowMessageBox(strBuild.ToString());
 					this.Close();
+					return;
 				}
 			}
 			else
@@ -505,6 +506,7 @@ namespace TormeVex
 					strBuild.Append("If the problem persists, please contact Talratix Support.");
 					Utils.ShowMessageBox(strBuild.ToString());
 					this.Close();
+					return;
 				}
 			}
 			// Init is also called by FormMain_Load right after this, so the form loads its data
@@ -719,7 +721,7 @@ namespace TormeVex
 
 		/// <summary>
 		/// Running the conversion discards any pending edit only with the user's agreement; Init
-		/// reloads afterwards in every case, including when the user declines.
+		/// reloads afterwards only when the conversion dialog ran.
 		/// </summary>
 		private void convertDIYToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
@@ -730,13 +732,14 @@ namespace TormeVex
 				{
 					OnCancelEdit() ;
 					DoConvertDIY();
+					Init();
 				}
 			}
 			else
 			{
 				DoConvertDIY();
+				Init();
 			}
-			Init();
 		}
 
 		private void dataGridListeners_CellContentDoubleClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -817,7 +820,10 @@ namespace TormeVex
 				Logon();
 				LoadLocalConfig();
 				MasterMessageCheck();
-				Init();
+				if (!this.IsDisposed)
+				{
+					Init();
+				}
 			}
 			catch (Exception ex)
 			{
@@ -890,8 +896,7 @@ namespace TormeVex
 		private void licenceToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			bool isOK = true ;
-			// Declining to cancel a pending edit skips the licence dialog, but Init below still
-			// reloads the form and ends the edit.
+			// Declining to cancel a pending edit skips the licence dialog and keeps the edit.
 			if (editPending)
 			{
 				DialogResult res = Utils.YesNoMessageBox("Cancel the edit without saving changes?");
@@ -924,10 +929,10 @@ namespace TormeVex
 					strBuild.Append("The Licence code was NOT updated and the maximum number of listeners that can be configured is " + sipLicence.LicenceLevel + ".\n\n") ;
 				}
 				Utils.ShowMessageBox(strBuild.ToString());
+				// Reloading recalculates whether New is allowed against the possibly changed licence
+				// level.
+				Init();
 			}
-			// Reloading recalculates whether New is allowed against the possibly changed licence
-			// level.
-			Init();
 		}
 
 		#region Windows Form Designer generated code

@@ -32,6 +32,8 @@ namespace TormeVex.Tests
 			Assert.Contains("requires a licence code", seen[2]);
 			Assert.StartsWith("FormLicence", seen[3]);
 			Assert.Contains("TormeVex cannot be run without a valid licence code", seen[4]);
+			Assert.Equal(5, seen.Count);
+			Assert.True(form.IsDisposed);
 			Assert.DoesNotContain(seen, s => s.Contains("Logon failed"));
 			Assert.Equal("BRANCH", Ui.Get<string>(form, "locationCode"));
 			Assert.Contains("SIP2GettingStarted.pdf</GettingStartedPath>", File.ReadAllText(LocalConfig));
@@ -244,6 +246,29 @@ namespace TormeVex.Tests
 			Assert.False(Closing(form, Ui.Press("Yes")).Cancel);
 			Assert.Single(Listeners());
 			Assert.False(Closing(form).Cancel);
+		}
+
+		/// <summary>Convert DIY and Enter Licence code: No to "Cancel the edit" keeps the pending edit and its fields.</summary>
+		[Fact]
+		public void MenusWithAnEditPending_NoKeepsTheEdit()
+		{
+			AddInstance("Kiosks");
+			FormMain form = Started(5);
+			Press(form, "buttonNew");
+			Fill(form, "Kiosks", true, "10.0.0.9", null, null);
+
+			List<string> seen = Ui.Run(() =>
+				{
+					Menu(form, "convertDIYToolStripMenuItem");
+					Menu(form, "licenceToolStripMenuItem");
+				},
+				Ui.Press("No"), Ui.Press("No"));
+
+			Assert.Equal(2, seen.Count);
+			Assert.True(Ui.Get<bool>(form, "editPending"));
+			Assert.Equal("10.0.0.9", Ui.Get<TextBox>(form, "textBoxClientAddress").Text);
+			Assert.Equal("Kiosks", Ui.Get<ComboBox>(form, "comboBoxInstance").Text);
+			Assert.False(Ui.Get<DataGridView>(form, "dataGridListeners").Enabled);
 		}
 
 		/// <summary>SIPLicence refuses no stored code, an empty, a numeric and an unknown code, and a wrong code written.</summary>
