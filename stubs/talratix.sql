@@ -265,9 +265,11 @@ CREATE VIEW Sip2ListenerView AS
 	SELECT l.ListenerId, l.InstanceID, i.Description, l.ClientAddress, l.UserName, l.StatsLocCode
 	FROM Sip2Listener l LEFT JOIN Sip2Instances i ON i.InstanceID = l.InstanceID;
 
--- Instance messages with the master message's description and type.
+-- Instance messages with the master message's description and direction: 1 (response) where a
+-- master message names it as its partner, else 0 (request).
 CREATE VIEW Sip2InstanceMessageView AS
-	SELECT im.InstanceID AS InstanceId, im.MessageNumber, IFNULL(mm.Description, '') AS Description, IFNULL(mm.Type, 0) AS MessageType
+	SELECT im.InstanceID AS InstanceId, im.MessageNumber, IFNULL(mm.Description, '') AS Description,
+		CASE WHEN EXISTS (SELECT 1 FROM Sip2MasterMessages r WHERE r.MessagePartner = im.MessageNumber) THEN 1 ELSE 0 END AS MessageType
 	FROM Sip2InstanceMessages im LEFT JOIN Sip2MasterMessages mm ON mm.MessageNumber = im.MessageNumber;
 
 -- Reservations with the reserved item's barcode and title.

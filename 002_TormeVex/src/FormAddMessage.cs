@@ -486,6 +486,10 @@ namespace TormeVex
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            // Mono's check-box cell raises no CurrentCellDirtyStateChanged on a click, so the
+            // ticks are read again here.
+            dataGridMessages.EndEdit();
+            CheckEditPending();
             // With nothing checked, OK just closes without saving.
             if (editPending)
             {
@@ -530,6 +534,12 @@ namespace TormeVex
 
         private void FormAddMessage_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // After a save by OK the ticks are not read again.
+            if (DialogResult != System.Windows.Forms.DialogResult.OK)
+            {
+                dataGridMessages.EndEdit();
+                CheckEditPending();
+            }
             if (editPending)
             {
                 // Yes saves and closes, or stays open if the save fails. No closes without saving.

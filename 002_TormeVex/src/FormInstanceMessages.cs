@@ -226,7 +226,8 @@ namespace TormeVex
 
         #region methods
         /// <summary>
-        /// Check to make sure we don't leave behind an orphaned partner message
+        /// Check to make sure we don't leave behind an orphaned partner message: requests 1 and
+        /// 23 share response 24, which goes with one of them only while the other is absent.
         /// </summary>
         private bool CanDeletePartner(int messageNumber)
         {
@@ -236,9 +237,9 @@ namespace TormeVex
             
             if (messageNumber.Equals(1))
             {
-                ozzyNumber = 24;
+                ozzyNumber = 23;
             }
-            else if (messageNumber.Equals(24))
+            else if (messageNumber.Equals(23))
             {
                 ozzyNumber = 1;
             }

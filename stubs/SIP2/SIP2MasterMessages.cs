@@ -12,9 +12,9 @@ namespace Talratix.SIP2.Parameters
 	public class SIP2Message
 	{
 		/// <summary>
-		/// Which way a message goes; stored as Sip2MasterMessages.Type. Request (the editors'
-		/// name) and request (FormInstanceMessages') are one value: 0, the "standard" messages a
-		/// self-service client sends, which FormAddMessage offers. A response is 1.
+		/// Which way a message goes, as Sip2InstanceMessageView.MessageType gives it: a response
+		/// (1) is the partner of a master request, any other message is a request (0). Request
+		/// (the editors' name) and request (FormInstanceMessages') are one value.
 		/// </summary>
 		public enum MessageType
 		{
@@ -118,9 +118,9 @@ namespace Talratix.SIP2.Parameters
 
 		/// <summary>
 		/// Stores the message and its fields, replacing what was stored for this number before,
-		/// and commits. A request is stored with Type Request and its response as MessagePartner,
-		/// a response with Type Response and partner 0. On failure the connection's transaction is
-		/// rolled back and the error passed on.
+		/// and commits. Every master message is a standard one (Type 0); a request is stored with
+		/// its response as MessagePartner, a response with partner 0. On failure the connection's
+		/// transaction is rolled back and the error passed on.
 		/// </summary>
 		public void WriteToDB(string connectString)
 		{
@@ -142,12 +142,12 @@ namespace Talratix.SIP2.Parameters
 				fields.Save();
 
 				int partner;
-				bool isRequest = PARTNERS.TryGetValue(Number, out partner);
+				PARTNERS.TryGetValue(Number, out partner);
 
 				messages.AddNew();
 				messages.MessageNumber = Number;
 				messages.Description = Description;
-				messages.Type = (int)(isRequest ? MessageType.Request : MessageType.Response);
+				messages.Type = 0;
 				messages.MessagePartner = partner;
 				messages.Save();
 

@@ -237,6 +237,7 @@ namespace TormeVex.Tests
 			MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
 			Ui.Call(view, "OnMouseDown", mouse);
 			Ui.Call(view, "OnMouseUp", mouse);
+			Ui.Call(view, "OnMouseClick", mouse);
 		}
 
 		/// <summary>The texts of one column of a grid, top down.</summary>

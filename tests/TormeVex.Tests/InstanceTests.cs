@@ -104,7 +104,9 @@ namespace TormeVex.Tests
 		{
 			BuildMasters();
 			AddInstance("Main");
+			List<string> offered = null;
 			List<string> added = null;
+			List<string> types = null;
 			List<string> fields = null;
 
 			Instances(
@@ -118,26 +120,33 @@ namespace TormeVex.Tests
 				{
 					Press(f, "Add");
 					added = Column(f, "dataGridMessages", 1);
-					fields = Rows("SELECT MessageField || '|' || MessageType FROM Sip2InstanceFields WHERE MessageNumber = 9 ORDER BY MessageField");
+					types = Column(f, "dataGridMessages", 3);
+					fields = Rows("SELECT MessageNumber || '|' || MessageField || '|' || MessageType FROM Sip2InstanceFields ORDER BY 1");
+					Click(f, "dataGridMessages", 1, "10");
+					Assert.True(Ui.Find<Button>(f, "buttonEditFields").Enabled);
+					Assert.False(Ui.Find<Button>(f, "buttonDelete").Enabled);
 					Click(f, "dataGridMessages", 1, "9");
 					Press(f, "Delete");
 					Press(f, "OK");
 				},
 				f =>
 				{
-					// The master list offers the request messages; their responses come with them.
+					// Every standard message is offered; 99 starts ticked. A ticked message
+					// brings its partner.
 					WaitFor(() => Ui.Find<DataGridView>(f, "dataGridMessages").Rows.Count > 0);
-					Assert.Equal(Rows("SELECT MessageNumber FROM Sip2MasterMessages WHERE Type = 0 ORDER BY MessageNumber"), Column(f, "dataGridMessages", 1));
-					Press(f, "Select All");
+					offered = Column(f, "dataGridMessages", 1);
+					Click(f, "dataGridMessages", 1, "9", 0);
 					Press(f, "OK");
 				},
 				Ui.Press("Yes"));
 
-			List<string> masters = Rows("SELECT MessageNumber FROM Sip2MasterMessages ORDER BY MessageNumber");
-			Assert.Equal(masters, added);
-			// A request message gets its master fields, as System fields.
-			Assert.Equal(Rows("SELECT Name || '|5' FROM Sip2MasterFields WHERE MessageNumber = 9 ORDER BY Name"), fields);
-			Assert.Equal(masters.Except(new[] { "9", "10" }), Rows("SELECT MessageNumber FROM Sip2InstanceMessages ORDER BY MessageNumber"));
+			Assert.Equal(Rows("SELECT MessageNumber FROM Sip2MasterMessages ORDER BY MessageNumber"), offered);
+			Assert.Equal(new[] { "9", "10", "98", "99" }, added);
+			Assert.Equal(new[] { "request", "Response", "Response", "request" }, types);
+			Assert.Equal(new[] { "98", "99" }, Rows("SELECT MessageNumber FROM Sip2InstanceMessages ORDER BY MessageNumber"));
+			// Each added message, request or response, gets its master fields, as System fields.
+			Assert.NotEmpty(Rows("SELECT * FROM Sip2MasterFields WHERE MessageNumber = 10"));
+			Assert.Equal(Rows("SELECT MessageNumber || '|' || Name || '|5' FROM Sip2MasterFields WHERE MessageNumber IN (9, 10, 98, 99) ORDER BY 1"), fields);
 			Assert.Empty(Rows("SELECT * FROM Sip2InstanceFields WHERE MessageNumber IN (9, 10)"));
 		}
 
@@ -351,7 +360,7 @@ namespace TormeVex.Tests
 		}
 
 		[Fact]
-		public void CanDeletePartner_OnlyBlockPatronKeepsAStoredResponse24()
+		public void CanDeletePartner_Response24StaysWhileTheOtherOfRequests1And23Remains()
 		{
 			int instanceId = AddInstance("Main");
 			AddMessage(instanceId, 1);
@@ -361,9 +370,9 @@ namespace TormeVex.Tests
 			using (FormInstanceMessages form = new FormInstanceMessages(Db, ErrorPath, instanceId))
 			{
 				Assert.False((bool)Ui.Call(form, "CanDeletePartner", 1));
-				Assert.True((bool)Ui.Call(form, "CanDeletePartner", 23));
+				Assert.False((bool)Ui.Call(form, "CanDeletePartner", 23));
 				Assert.True((bool)Ui.Call(form, "CanDeletePartner", 9));
-				Rows("DELETE FROM Sip2InstanceMessages WHERE MessageNumber = 24");
+				Rows("DELETE FROM Sip2InstanceMessages WHERE MessageNumber = 23");
 				Assert.True((bool)Ui.Call(form, "CanDeletePartner", 1));
 			}
 		}
