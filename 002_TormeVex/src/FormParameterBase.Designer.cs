@@ -378,8 +378,6 @@ namespace TormeVex
             // 
             // FormParameterBase
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(894, 531);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonOK);

@@ -287,8 +287,15 @@ namespace Talratix.Data.Core
 			return LiveRows()[position];
 		}
 
+		/// <summary>
+		/// Null while no row is current (an empty load), as for a null column.
+		/// </summary>
 		private object GetColumn(string column)
 		{
+			if (data == null || position >= RowCount)
+			{
+				return null;
+			}
 			object value = CurrentRow()[column];
 			return value == DBNull.Value ? null : value;
 		}

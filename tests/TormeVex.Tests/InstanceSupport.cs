@@ -62,13 +62,21 @@ namespace TormeVex.Tests
 			}
 		}
 
-		/// <summary>The master messages and fields, built by FormDIY's own BuildSIP2Master.</summary>
-		protected void BuildMasters()
+		/// <summary>
+		/// The master messages and fields, built by FormDIY's own BuildSIP2Master; with a vendor,
+		/// DIY parameter set 1 is then converted by its BuildSIP2Vendors into a new instance.
+		/// </summary>
+		protected void BuildMasters(string vendor = null)
 		{
 			using (FormDIY diy = new FormDIY(LOCATION, Db, Db, Application.StartupPath + "\\SIP2Help.chm", "html\\ConvertDIY.html", ErrorPath))
 			{
 				Ui.Call(diy, "FormDIY_Load", diy, EventArgs.Empty);
 				Ui.Call(diy, "BuildSIP2Master");
+				if (vendor != null)
+				{
+					Ui.Set(diy, "vendor", vendor);
+					Assert.True((bool)Ui.Call(diy, "BuildSIP2Vendors"));
+				}
 			}
 		}
 

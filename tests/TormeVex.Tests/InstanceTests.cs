@@ -202,15 +202,30 @@ namespace TormeVex.Tests
 		[Fact]
 		public void Job9_ParametersAreCreatedEditedAndKeptWhileUsed()
 		{
+			// A converted instance holds parameters without source or target rows.
+			BuildMasters("3M");
+			Assert.NotEmpty(Rows("SELECT * FROM Sip2Parameters p WHERE NOT EXISTS (SELECT * FROM Sip2ParameterTargets t WHERE t.ParameterID = p.ParameterID)"));
 			int instanceId = AddInstance("Main");
 			int used = AddParameter(instanceId, "Used");
 			AddField(instanceId, 10, "Ok", SIP2InstanceField.FieldSourceType.Parameter, used.ToString());
+			List<string> converted = null;
 
 			List<string> seen = Instances(
 				f =>
 				{
+					Click(f, "dataGridInstances", 1, "3M-DIY Parameter Set=1");
+					Press(f, "Edit Parameters");
 					Click(f, "dataGridInstances", 1, "Main");
 					Press(f, "Edit Parameters");
+					Press(f, "OK");
+				},
+				f =>
+				{
+					converted = Column(f, "dataGridParameters", 1);
+					Click(f, "dataGridParameters", 1, "Message - See staff");
+					Press(f, "Edit");
+					Assert.Equal("Message - See staff", Ui.Find<TextBox>(f, "textBoxDescription").Text);
+					Press(f, "Cancel Edit");
 					Press(f, "OK");
 				},
 				f =>
@@ -240,8 +255,9 @@ namespace TormeVex.Tests
 				},
 				Ui.Press("OK"));
 
-			Assert.Contains("cannot be deleted", seen[3]);
-			Assert.Contains("10 - Ok", seen[3]);
+			Assert.Equal(Rows("SELECT Description FROM Sip2Parameters WHERE InstanceID = 1").OrderBy(d => d), converted.OrderBy(d => d));
+			Assert.Contains("cannot be deleted", seen[4]);
+			Assert.Contains("10 - Ok", seen[4]);
 			string barred = Rows("SELECT ParameterID FROM Sip2Parameters WHERE Description = 'Barred'").Single();
 			Assert.Equal(new[] { "See staff|2|3|6" }, Rows("SELECT MessageText, Type, SourceType, OperatorType FROM Sip2Parameters WHERE ParameterID = @p0", barred));
 			Assert.Equal(new[] { "1|0", "2|StatusCode" }, Rows("SELECT Sequence, Value FROM Sip2ParameterSources WHERE ParameterID = @p0 ORDER BY Sequence", barred));
