@@ -294,7 +294,7 @@ namespace TormeVex
         /// <summary>
         /// Builds message, field and value rows for the new instance, keeping message numbers,
         /// field names and value sequences. Only values of PARAMETER fields are remapped through
-        /// paramOldNew.
+        /// paramOldNew, except ParametersToProcess, whose values are process codes.
         /// </summary>
         private void CopyInstanceMessages(SIP2Instance sip2instance, Dictionary<string, string> paramOldNew,
                                           out Sip2InstanceMessages messages,
@@ -344,8 +344,9 @@ namespace TormeVex
                                 values.FieldNameValueSequence = value.ValueSequence;
                                 values.ValueType = value.ValueType;
 
-                                // Values of any other source type are copied as they are.
-                                if (field.SourceType.Equals(SIP2InstanceField.FieldSourceType.PARAMETER))
+                                // Values of any other source type, and the process codes of
+                                // ParametersToProcess, are copied as they are.
+                                if (field.SourceType.Equals(SIP2InstanceField.FieldSourceType.PARAMETER) && !field.Name.Equals("ParametersToProcess"))
                                 {
                                     string newValue = string.Empty;
 

@@ -312,6 +312,7 @@ namespace TormeVex.Tests
 			AddMessage(main, 10);
 			AddField(main, 10, "Ok", SIP2InstanceField.FieldSourceType.Parameter, parameter.ToString());
 			AddField(main, 10, "ScreenMessage", SIP2InstanceField.FieldSourceType.Constant, parameter.ToString());
+			AddField(main, 10, "ParametersToProcess", SIP2InstanceField.FieldSourceType.Parameter, parameter.ToString());
 
 			Instances(
 				f =>
@@ -332,8 +333,9 @@ namespace TormeVex.Tests
 			Assert.Equal(new[] { copy + "|0|S" }, Rows("SELECT InstanceID, Sequence, Value FROM Sip2ParameterSources WHERE ParameterID = @p0", newParameter));
 			Assert.Equal(new[] { copy + "|0|T" }, Rows("SELECT InstanceID, Sequence, Value FROM Sip2ParameterTargets WHERE ParameterID = @p0", newParameter));
 			Assert.Equal(new[] { "10" }, Rows("SELECT MessageNumber FROM Sip2InstanceMessages WHERE InstanceID = @p0", copy));
-			// Only a Parameter field's value is a parameter id; a constant is copied as it is.
-			Assert.Equal(new[] { "Ok|0|" + newParameter, "ScreenMessage|1|" + parameter },
+			// Only a Parameter field's value is a parameter id; a constant and a process code are
+			// copied as they are.
+			Assert.Equal(new[] { "Ok|0|" + newParameter, "ParametersToProcess|0|" + parameter, "ScreenMessage|1|" + parameter },
 				Rows("SELECT f.MessageField, f.MessageType, v.Value FROM Sip2InstanceFields f JOIN Sip2InstanceValues v ON v.InstanceID = f.InstanceID AND v.FieldName = f.MessageField WHERE f.InstanceID = @p0 ORDER BY f.MessageField", copy));
 			Assert.Equal(new[] { parameter.ToString() }, Rows("SELECT ParameterID FROM Sip2Parameters WHERE InstanceID = @p0", main));
 		}
