@@ -170,12 +170,12 @@ namespace Talratix.DIYParamsToSIP2 {
                     if (BuildSIP2Vendors()) {
                         Logger.WriteDebugLog(errorPath, "Building SIP2 Vendor Data - completed");
                         updateLog.UpdateCompleted();
-
-                        // conversionResult stays false if the vendor build returns false without
-                        // throwing. In that case the dialog closes with Cancel even though
-                        // "Processing completed successfully" is shown, because errorMessage is
-                        // still empty.
                         this.conversionResult = true;
+                    }
+                    else {
+                        // The vendor build or the instance factory has logged its error.
+                        // conversionResult stays false, so the dialog closes with Cancel.
+                        errorMessage = "The SIP2 Vendor Data could not be built, please refer to the error log for details";
                     }
                 }
                 else {
@@ -191,7 +191,8 @@ namespace Talratix.DIYParamsToSIP2 {
 				SetLoadingCircle(loadingCircle, false);
 			}
 
-            // Success is judged only by errorMessage, which is set only in the catch block.
+            // Success is judged only by errorMessage, which a failed vendor build or the catch
+            // block sets.
             if (errorMessage.Equals(string.Empty)) {
                                      
 				MessageBox.Show("Processing completed successfully");
@@ -1066,7 +1067,8 @@ namespace Talratix.DIYParamsToSIP2 {
         /// </summary>
         private void buttonOk_Click(object sender, EventArgs e) {
 
-            if (CheckRunSelections()) {
+            // A run still going on is not started again: both would share the same fields.
+            if ((workerThread == null || !workerThread.IsAlive) && CheckRunSelections()) {
 
                 if (checkBoxDIYConvert.Checked) {
                     vendor = comboBoxVendor.Text;

@@ -182,13 +182,17 @@ namespace Talratix.DIYParamsToSIP2
         /// Takes the element's inner markup as the raw value. ReadInnerXml also moves the reader
         /// past the element, which the serializer needs before it can read the next sibling. This
         /// assignment bypasses the Param setter, so the value is not trimmed. An empty element
-        /// leaves the reader where it is and keeps "".
+        /// keeps "", and the reader is moved past it all the same.
         /// </summary>
         public void ReadXml(XmlReader r)
         {
             if (!r.IsEmptyElement)
             {
                 param = r.ReadInnerXml();
+            }
+            else
+            {
+                r.Read();
             }
         }
 
@@ -230,6 +234,10 @@ namespace Talratix.DIYParamsToSIP2
             if (!r.IsEmptyElement)
             {
                 param = r.ReadInnerXml();
+            }
+            else
+            {
+                r.Read();
             }
         }
 

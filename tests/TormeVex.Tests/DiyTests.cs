@@ -23,7 +23,8 @@ namespace TormeVex.Tests
 			Flag(1, "P", 3, "N", "");
 			FormDIY form = NewForm();
 			DialogResult result = DialogResult.None;
-			List<string> seen = Ui.Run(() => result = ShowDialog(form), ConvertFrom("3M", false), Finished(form));
+			// Run pressed again while the conversion runs starts nothing more
+			List<string> seen = Ui.Run(() => result = ShowDialog(form), f => { ConvertFrom("3M", false)(f); Ui.Button(f, "Run").PerformClick(); }, Finished(form));
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.False(Ui.Get<Thread>(form, "workerThread").IsAlive);
@@ -82,6 +83,58 @@ namespace TormeVex.Tests
 		#endregion
 
 		#region the rules
+		[Fact]
+		public void Run_ReportsAVendorBuildThatFails()
+		{
+			// The instance factory refuses a table that does not exist
+			string file = Path.Combine(Application.StartupPath, "VendorsConversion.xml");
+			string shipped = File.ReadAllText(file);
+			File.WriteAllText(file, "<Vendors><Vendor Name=\"V\"><Messages><Message Number=\"10\"><Fields>"
+				+ "<Field Name=\"PermanentLocation\" SourceType=\"D\"><Sources><Source Value=\"Shelf\" /></Sources></Field>"
+				+ "</Fields><Parameters /><ProcessParameters /></Message></Messages></Vendor></Vendors>");
+			try
+			{
+				FormDIY form = NewForm();
+				DialogResult result = DialogResult.None;
+				List<string> seen = Ui.Run(() => result = ShowDialog(form), ConvertFrom("V", false), Finished(form));
+
+				Assert.Contains("Error - The SIP2 Vendor Data could not be built", seen[1]);
+				Assert.Equal(DialogResult.Cancel, result);
+				Assert.Equal(new[] { "DIYParamsToSIP2-MasterMessages" }, Rows("SELECT ProcessName FROM UpdateLog WHERE Completed IS NOT NULL"));
+			}
+			finally
+			{
+				File.WriteAllText(file, shipped);
+			}
+		}
+
+		[Fact]
+		public void Vendors_ReadEmptyParameterElementsAndWhatFollowsThem()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "tv-vendor-" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(file, "<Vendors><Vendor Name=\"V\"><Messages>"
+				+ "<Message Number=\"12\"><Fields /><Parameters><Parameter /><Parameter>B14</Parameter></Parameters>"
+				+ "<ProcessParameters><ProcessParameter /><ProcessParameter>P2</ProcessParameter></ProcessParameters></Message>"
+				+ "<Message Number=\"30\"><Fields /><Parameters /><ProcessParameters /></Message></Messages></Vendor></Vendors>");
+			try
+			{
+				// A reader left on an empty element never gets to the end
+				Vendors read = null;
+				Thread reader = new Thread(() => read = Vendors.ReadXml(file)) { IsBackground = true };
+				reader.Start();
+				Assert.True(reader.Join(30000), "the read did not end");
+				var messages = read.Vendor.Single().Messages;
+
+				Assert.Equal(new[] { 12, 30 }, messages.Select(m => m.Number));
+				Assert.Equal(new[] { "", "B14" }, messages[0].Parameters.Select(p => p.Param));
+				Assert.Equal(new[] { "", "P2" }, messages[0].ProcessParameters.Select(p => p.Param));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
 		/// <summary>
 		/// One case per group of CheckDIYProceed, each where the group differs from the rule for all
 		/// other parameters (kept when Proceed is "N"); proceed null stores no flag row.
