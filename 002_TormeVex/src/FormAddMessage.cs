@@ -235,10 +235,9 @@ namespace TormeVex
                         sip2InstanceMessages.AddNew();
                         sip2InstanceMessages.InstanceID = instanceId;
                         sip2InstanceMessages.MessageNumber = messageNumber;
-                        // Each message is saved and committed on its own, before its fields are
-                        // written.
+                        // Each message is saved before its fields are written; all are committed
+                        // together once every message is added.
                         sip2InstanceMessages.Save();
-                        sip2InstanceMessages.Commit();
 
                         // add the top level fields by default
                         sip2MasterMessages.Clear();
@@ -266,7 +265,6 @@ namespace TormeVex
                                         sip2InstanceFields.MessageField = sip2MasterFields.Name;
                                         sip2InstanceFields.MessageType = 5;
                                         sip2InstanceFields.Save();
-                                        sip2InstanceFields.Commit();
 
                                     } while (sip2MasterFields.MoveNext());
                                 }
@@ -276,6 +274,8 @@ namespace TormeVex
 
                 }
 
+                sip2InstanceMessages.Commit();
+                sip2InstanceFields.Commit();
                 return true;
             }
             catch (Exception e)

@@ -797,10 +797,10 @@ namespace TormeVex
 
         /// <summary>
         /// Validates, then writes the edit in one of three ways. Table fields are rewritten whole:
-        /// every stored record is deleted and committed first, then the table goes to sequence 0
-        /// and each column follows (1, 2, ...). A new entry is appended at the next sequence. An
-        /// existing entry is updated in place at editSequence. Returns false when validation or the
-        /// write fails; the message is shown here.
+        /// every stored record is deleted first, then the table goes to sequence 0 and each column
+        /// follows (1, 2, ...), all committed together. A new entry is appended at the next
+        /// sequence. An existing entry is updated in place at editSequence. Returns false when
+        /// validation or the write fails; the message is shown here.
         /// </summary>
         private bool OnSave()
         {
@@ -823,13 +823,14 @@ namespace TormeVex
                         {
                             values.DeleteAll();
                             values.Save();
-                            values.Commit();
                         }
                         
                         // At this point currentValues holds only column names; inserting the table
-                        // first gives it sequence 0.
+                        // first gives it sequence 0. It is taken out again once the records are
+                        // built, so a save that fails and is tried again does not add it twice.
                         currentValues.Insert(0, comboBoxValue.GetSelectedValue());
                         SaveFieldValue(out values, comboBoxValue.GetSelectedValue(), comboBoxValueType.GetSelectedValueInt(),true, nextSequenceNumber);
+                        currentValues.RemoveAt(0);
                     }
                     else if (editSequence.Equals(-1))
                     {
@@ -959,6 +960,7 @@ namespace TormeVex
                 {
                     currentValues = formTableColumn.Values;
                 }
+                formTableColumn.Dispose();
             }
         }
 

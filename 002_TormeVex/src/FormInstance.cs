@@ -67,15 +67,16 @@ namespace TormeVex
         }
 
         /// <summary>
-        /// Enables or disables various controls depending on whether editing is being done
+        /// Enables or disables various controls depending on whether editing is being done; the
+        /// buttons that act on the selected instance also need an instance in the grid
         /// </summary>
         private void EnableEditFields(bool enable)
         {
             buttonOK.Enabled = !enable;
-            buttonDelete.Enabled = !enable;
-            buttonEdit.Enabled = !enable;
-            buttonEditMessages.Enabled = !enable;
-            buttonEditParameters.Enabled = !enable;
+            buttonDelete.Enabled = !enable && dataGridInstances.Rows.Count > 0;
+            buttonEdit.Enabled = !enable && dataGridInstances.Rows.Count > 0;
+            buttonEditMessages.Enabled = !enable && dataGridInstances.Rows.Count > 0;
+            buttonEditParameters.Enabled = !enable && dataGridInstances.Rows.Count > 0;
             buttonNew.Enabled = !enable;
             buttonApply.Enabled = enable;
             buttonCancelEdit.Enabled = enable;
@@ -130,8 +131,17 @@ namespace TormeVex
                 sb.Append("Please refer to the error log for details\n\n");
                 sb.Append("The form will be closed.");
                 Utils.ShowMessageBox(sb.ToString());
-                // On a load failure the form closes rather than show a partial list.
-                Close();
+                // On a load failure the form closes rather than show a partial list. While the
+                // constructor runs it closes once loaded: a close now would dispose it before its
+                // caller shows it.
+                if (IsHandleCreated)
+                {
+                    Close();
+                }
+                else
+                {
+                    Load += delegate { Close(); };
+                }
             }            
         }
 
@@ -217,6 +227,7 @@ namespace TormeVex
             {
                 FormNewInstance formNewInstance = new FormNewInstance(locationCode, localConnectString, libConnectString, errorPath);
                 formNewInstance.ShowDialog();
+                formNewInstance.Dispose();
                 Init();
                 editPending = false;
             }
@@ -240,6 +251,7 @@ namespace TormeVex
         {
             FormInstanceMessages formInstanceMessages = new FormInstanceMessages(localConnectString, errorPath, instanceId);
             formInstanceMessages.ShowDialog();
+            formInstanceMessages.Dispose();
         }
 
         private void OnEditParameter(int instanceId)
@@ -248,6 +260,7 @@ namespace TormeVex
             {                
                 FormParameter formParameters = new FormParameter(localConnectString, libConnectString, errorPath, instanceId);
                 formParameters.ShowDialog();
+                formParameters.Dispose();
             }
             catch (Exception exEditParamaeters)
             {
@@ -325,7 +338,7 @@ namespace TormeVex
         {
             // These handlers read the id from SelectedCells[0], taken as the hidden InstanceId
             // cell of the one selected row. With no row selected SelectedCells is empty and
-            // indexing it throws.
+            // indexing it throws, so the buttons are disabled while the grid has no rows.
             OnDelete(Convert.ToInt32(dataGridInstances.SelectedCells[0].Value));
             // The grid is reloaded whether or not the delete went ahead.
             Init();

@@ -341,6 +341,7 @@ namespace TormeVex
             catch
             {
             }
+            formAddItem.Dispose();
         }
         private void OnDelete(int messageNumber)
         {
@@ -434,6 +435,7 @@ namespace TormeVex
             FormMessageFields formEditField = new FormMessageFields(localConnectString, errorPath, instanceId, messageNumber);
             DialogResult result;
             result = formEditField.ShowDialog();
+            formEditField.Dispose();
             switch (result)
             {
                 case DialogResult.OK:

@@ -818,6 +818,11 @@ namespace TormeVex
 			try
 			{
 				Logon();
+				// A cancelled or failed logon has closed the form.
+				if (this.IsDisposed)
+				{
+					return;
+				}
 				LoadLocalConfig();
 				MasterMessageCheck();
 				if (!this.IsDisposed)
@@ -827,8 +832,10 @@ namespace TormeVex
 			}
 			catch (Exception ex)
 			{
-				// Errors that reach here are only logged; no message is shown to the user.
+				// The form is not left open half-initialised: the error is shown and it closes.
 				Logger.WriteErrorLog(errorPath, ex);
+				Utils.ShowMessageBox("TormeVex could not be started: " + ex.Message);
+				this.Close();
 			}
 		}
 

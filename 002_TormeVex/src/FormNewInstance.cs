@@ -145,9 +145,9 @@ namespace TormeVex
 
                 Utils.ShowMessageBox(sb.ToString());
 
-                // Init runs from the constructor, so a load failure closes the form during
-                // construction.
-                this.Close();
+                // Init runs from the constructor, so the form closes once loaded: a close now would
+                // dispose it before its caller shows it.
+                this.Load += delegate { this.Close(); };
             }
         }
 
@@ -173,7 +173,9 @@ namespace TormeVex
 
                 // Only the vendor dialog's result counts here. This form writes nothing on this
                 // path, so newInstanceId stays 0.
-                if (frmParamVendor.ShowDialog().Equals(DialogResult.OK))
+                DialogResult vendorResult = frmParamVendor.ShowDialog();
+                frmParamVendor.Dispose();
+                if (vendorResult.Equals(DialogResult.OK))
                 {
                     return true;
                 }
@@ -217,7 +219,7 @@ namespace TormeVex
                 if (!instancesLoader.ReadFromDB(this.localConnectString, instanceId, out sip2Instance, out errMsgs))
                 {
                     Exception exc = new Exception(string.Concat("Cannot load instance messages/fields - Instance=", 
-                        instanceId, "-", this.instance.Description, " - ", Environment.NewLine, errMsgs
+                        instanceId, "-", this.comboBoxInstances.Text, " - ", Environment.NewLine, errMsgs
                         ));
                     throw exc;
                 }
@@ -227,7 +229,7 @@ namespace TormeVex
                 if (!instancesParams.ReadFromDB(this.localConnectString, instanceId, out errMsgs))
                 {
                     Exception exc = new Exception(string.Concat("Cannot load parameters for instance=", 
-                        instanceId, "-", this.instance.Description, " - ", Environment.NewLine, errMsgs
+                        instanceId, "-", this.comboBoxInstances.Text, " - ", Environment.NewLine, errMsgs
                         ));
                     throw exc;
                 }
@@ -459,8 +461,6 @@ namespace TormeVex
 
                 this.instance.Description = "New Instance";
                 this.instance.Save();
-                // The instance row is committed on its own before any parameter is written.
-                this.instance.Commit();
 
                 this.newInstanceId = this.instance.InstanceID.Value;
 
@@ -499,7 +499,6 @@ namespace TormeVex
                     // ParameterID is never assigned here. It is read back after Save and used as
                     // the key for the source and target rows below.
                     parameter.Save();
-                    parameter.Commit();
 
                     sources.AddNew();
                     sources.InstanceID = this.newInstanceId;
@@ -509,7 +508,6 @@ namespace TormeVex
                     sources.Value = resultItem.SourceValue;
 
                     sources.Save();
-                    sources.Commit();
 
                     // TargetValue is split on commas. Only exactly two parts produce target rows,
                     // e.g. "a,b" gives "a" at sequence 0 and "b" at sequence 1. One part or three
@@ -525,7 +523,6 @@ namespace TormeVex
                         targets.Value = target[0];
 
                         targets.Save();
-                        targets.Commit();
 
                         targets.AddNew();
                         targets.InstanceID = this.newInstanceId;
@@ -533,10 +530,16 @@ namespace TormeVex
                         targets.Sequence = 1;
                         targets.Value = target[1];
                         targets.Save();
-                        targets.Commit();
                     }
 
                 }
+
+                // The instance and all its rows are committed together, so a failure on the way
+                // leaves none of them behind.
+                this.instance.Commit();
+                parameter.Commit();
+                sources.Commit();
+                targets.Commit();
 
                 return true;
             }

@@ -97,13 +97,16 @@ namespace TormeVex
                 new Sip2InstanceValues();
             tbSip2Values.ConnectionString = localConnectString;
 
-            // With no request fields the IN filter is left off, so every value row of the instance
-            // holding the parameter id counts as a reference.
             if (!string.IsNullOrEmpty(fieldNames.ToString()))
             {
                 tbSip2Values.Where.FieldName.Value = fieldNames.ToString();
                 tbSip2Values.Where.FieldName.Operator 
                     = WhereParameter.OperatorType.In;
+            }
+            else
+            {
+                // With no request fields nothing of the instance can refer to the parameter.
+                return success;
             }
 
             // The parameter id is matched against the stored value text, so references are only
@@ -327,7 +330,16 @@ namespace TormeVex
 
                 Utils.ShowMessageBox(msg2Show.ToString());
 
-                Close();
+                // While the constructor runs the form closes once loaded: a close now would
+                // dispose it before its caller shows it.
+                if (IsHandleCreated)
+                {
+                    Close();
+                }
+                else
+                {
+                    Load += delegate { Close(); };
+                }
             }
 		}
 
@@ -880,9 +892,9 @@ namespace TormeVex
 		}
 
 		/// <summary>
-		/// Replaces all source rows of the parameter: existing rows are deleted and committed
-		/// first, then new ones are written from the edit fields. The delete is committed on its
-		/// own, so a later failure does not bring the old rows back.
+		/// Replaces all source rows of the parameter: existing rows are deleted first, then new
+		/// ones are written from the edit fields. SaveParameter commits them with the parameter,
+		/// so a later failure brings the old rows back.
 		/// </summary>
 		private void UpdateParameterSource(int parameterId)
 		{
@@ -894,7 +906,6 @@ namespace TormeVex
             tbSip2ParameterValues.Query.Load();
             tbSip2ParameterValues.DeleteAll();
             tbSip2ParameterValues.Save();
-            tbSip2ParameterValues.Commit();
 
             SIP2Parameter.ParamSourceType sourceType =
                 (SIP2Parameter.ParamSourceType)GuiUtils.GetSelectedValueInt(
@@ -938,7 +949,6 @@ namespace TormeVex
 				    }
 
                     tbSip2ParameterValues.Save();
-                    tbSip2ParameterValues.Commit();
 			    }
                 catch (Exception exc)
                 {
@@ -949,8 +959,8 @@ namespace TormeVex
 		}
 
         /// <summary>
-        /// Replaces all target rows of the parameter the same way, with the old rows deleted and
-        /// committed before the new ones are written.
+        /// Replaces all target rows of the parameter the same way, with the old rows deleted before
+        /// the new ones are written and committed with the parameter.
         /// </summary>
         private void UpdateParameterTarget(int parameterId)
         {
@@ -962,7 +972,6 @@ namespace TormeVex
             tbSip2ParameterValues.Query.Load();
             tbSip2ParameterValues.DeleteAll();
             tbSip2ParameterValues.Save();
-            tbSip2ParameterValues.Commit();
 
             SIP2Parameter.ParamTargetType targetType =
                 (SIP2Parameter.ParamTargetType)GuiUtils.GetSelectedValueInt(
@@ -1049,7 +1058,6 @@ namespace TormeVex
                         }
 
                 tbSip2ParameterValues.Save();
-                    tbSip2ParameterValues.Commit();
             }
             catch (Exception exc)
             {

@@ -236,7 +236,7 @@ namespace TormeVex
                 switch (targetType)
                 {
                     case (SIP2Parameter.ParamTargetType.FixedValue):
-                        if (comboBoxTargetValue.Items.Count.Equals(1) && String.IsNullOrEmpty(comboBoxTargetValue.Text))
+                        if (comboBoxTargetValue.Items.Count.Equals(0) && String.IsNullOrEmpty(comboBoxTargetValue.Text))
                         {
                             message.Append("\nThe Target Value(s) must be set");
                             valid = false;
@@ -290,7 +290,8 @@ namespace TormeVex
         {
             // Only the Type and Target Type handlers are suppressed while the lists are filled.
             // Setting the Source Type index below still runs OnSourceTypeChange, which fills the
-            // source values and target types for the first entry.
+            // source values and target types for the first entry; the target types are then
+            // cleared and listed in full once.
             loadingOrEditing = true;
 
             GuiUtils.AddToCombo(comboBoxType, (int)SIP2Parameter.ParameterType.FFR, SIP2Parameter.ParameterType.FFR.ToString());
@@ -307,6 +308,7 @@ namespace TormeVex
             GuiUtils.AddToCombo(comboBoxSourceType, (int)SIP2Parameter.ParamSourceType.Ignore, SIP2Parameter.ParamSourceType.Ignore.ToString());
             comboBoxSourceType.SelectedIndex = 0;
 
+            comboBoxTargetType.Items.Clear();
             GuiUtils.AddToCombo(comboBoxTargetType, (int)SIP2Parameter.ParamTargetType.Talratix, SIP2Parameter.ParamTargetType.Talratix.ToString());
             GuiUtils.AddToCombo(comboBoxTargetType, (int)SIP2Parameter.ParamTargetType.Calculated, SIP2Parameter.ParamTargetType.Calculated.ToString());
             GuiUtils.AddToCombo(comboBoxTargetType, (int)SIP2Parameter.ParamTargetType.CalculatedDesc, SIP2Parameter.ParamTargetType.CalculatedDesc.ToString());
@@ -507,7 +509,7 @@ namespace TormeVex
                      comboBoxSourceValue.Enabled = false;
                      comboBoxSourceValueColumn.Items.Clear();
                      comboBoxSourceValueColumn.DropDownStyle = ComboBoxStyle.DropDownList;
-                     comboBoxSourceValue.Enabled = false;
+                     comboBoxSourceValueColumn.Enabled = false;
                     break;
             }
 
@@ -603,6 +605,7 @@ namespace TormeVex
                         comboBoxTargetValueColumn.SelectedIndex = 0;
                     }
                 }
+                dlg.Dispose();
                 return;
             }
             // target type is code
@@ -633,6 +636,7 @@ namespace TormeVex
                         comboBoxTargetValue.SelectedIndex = 0;
                     }
                 }
+                dlg.Dispose();
                 return;
             }
 
@@ -675,6 +679,7 @@ namespace TormeVex
                         comboBoxTargetValue.SelectedIndex = 0;
                     }
                 }
+                dlg.Dispose();
                 return;
             }
 
@@ -709,8 +714,10 @@ namespace TormeVex
                     {
                         GuiUtils.SetComboValue(comboBoxTargetValue, String.Empty);
                     }
+                    dlg.Dispose();
                     return;
                 } 
+                dlg.Dispose();
             }
         }
 

@@ -121,7 +121,9 @@ namespace TormeVex
 
                 Utils.ShowMessageBox(msg2Show.ToString());
 
-                Close();
+                // InitGrid runs from the constructor, so the form closes once loaded: a close now
+                // would dispose it before its caller shows it.
+                Load += delegate { Close(); };
             }
         }
 

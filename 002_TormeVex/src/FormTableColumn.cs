@@ -185,6 +185,7 @@ namespace TormeVex
         {
             if (this.listBoxColumnValues.SelectedIndex >= 0)
             {
+                this.editPending = true;
                 this.listBoxColumnValues.Items.RemoveAt(this.listBoxColumnValues.SelectedIndex);
             }
         }

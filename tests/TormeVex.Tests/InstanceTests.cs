@@ -268,6 +268,57 @@ namespace TormeVex.Tests
 
 		#region rules
 		[Fact]
+		public void InstanceButtons_AreDisabledWhileNoInstanceExists()
+		{
+			using (FormInstance form = new FormInstance(LOCATION, Db, Db, ErrorPath))
+			{
+				Assert.Equal(new[] { false, false, false, false, true },
+					new[] { "buttonEdit", "buttonDelete", "buttonEditMessages", "buttonEditParameters", "buttonNew" }.Select(b => Ui.Find<Button>(form, b).Enabled));
+			}
+		}
+
+		[Fact]
+		public void NewInstance_FailingToLoadOrToCreateLeavesNoInstance()
+		{
+			string parameters = Path.Combine(Application.StartupPath, "DIYParametersConversion.xml");
+			string vendors = Path.Combine(Application.StartupPath, "VendorsConversion.xml");
+			string shippedParameters = File.ReadAllText(parameters);
+			string shippedVendors = File.ReadAllText(vendors);
+			File.WriteAllText(parameters, "<DIYParams><DIYParam");
+			List<string> seen;
+			try
+			{
+				seen = Instances(
+					f =>
+					{
+						Press(f, "New");
+						File.Delete(vendors);
+						Press(f, "New");
+						Press(f, "OK");
+					},
+					f =>
+					{
+						Ui.Find<RadioButton>(f, "radioButtonDefault").Checked = true;
+						Press(f, "OK");
+					},
+					Ui.Press("OK"),
+					Ui.Press("OK"));
+			}
+			finally
+			{
+				File.WriteAllText(parameters, shippedParameters);
+				File.WriteAllText(vendors, shippedVendors);
+			}
+
+			// The default instance's definitions cannot be read; then the vendor file is missing,
+			// and the new instance dialog closes after its message.
+			Assert.Contains("An error occured", seen[2]);
+			Assert.Contains("There was an error loading the form", seen[3]);
+			Assert.Equal(4, seen.Count);
+			Assert.Empty(Rows("SELECT * FROM Sip2Instances"));
+		}
+
+		[Fact]
 		public void CanDeleteInstance_OnlyWhileNoListenerUsesIt()
 		{
 			int used = AddInstance("Used");
@@ -460,6 +511,10 @@ namespace TormeVex.Tests
 				Type(form, "comboBoxSourceValue", "5");
 				Ui.Find<ComboBox>(form, "comboBoxTargetValueColumn").SelectedIndex = 0;
 				Assert.Equal("", refusal());
+
+				// FixedValue needs a code chosen or a value typed
+				Choose(form, "comboBoxTargetType", SIP2Parameter.ParamTargetType.FixedValue);
+				Assert.Equal("The Target Value(s) must be set", Message(refusal()));
 			}
 		}
 		#endregion

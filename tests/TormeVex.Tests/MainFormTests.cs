@@ -124,6 +124,19 @@ namespace TormeVex.Tests
 		#endregion
 
 		#region branches
+		/// <summary>Cancel in FormLogon ends the start: nothing more is asked or written.</summary>
+		[Fact]
+		public void Start_CancelledLogonEndsIt()
+		{
+			FormMain form = NewForm();
+
+			List<string> seen = Ui.Run(() => form.Show(), Ui.Press("Cancel"));
+
+			Assert.StartsWith("FormLogon", seen.Single());
+			Assert.True(form.IsDisposed);
+			Assert.False(File.Exists(LocalConfig));
+		}
+
 		/// <summary>Logon refuses a database whose schema version is below 5.4.</summary>
 		[Fact]
 		public void Logon_RefusesAnOlderSchemaVersion()
