@@ -236,7 +236,9 @@ namespace TormeVex
                 switch (targetType)
                 {
                     case (SIP2Parameter.ParamTargetType.FixedValue):
-                        if (comboBoxTargetValue.Items.Count.Equals(0) && String.IsNullOrEmpty(comboBoxTargetValue.Text))
+                        // Only the codes in the list are stored, so text typed without one is not
+                        // a value.
+                        if (comboBoxTargetValue.Items.Count.Equals(0))
                         {
                             message.Append("\nThe Target Value(s) must be set");
                             valid = false;

@@ -512,8 +512,9 @@ namespace TormeVex.Tests
 				Ui.Find<ComboBox>(form, "comboBoxTargetValueColumn").SelectedIndex = 0;
 				Assert.Equal("", refusal());
 
-				// FixedValue needs a code chosen or a value typed
+				// FixedValue stores the codes chosen through Special, and text typed alone is none
 				Choose(form, "comboBoxTargetType", SIP2Parameter.ParamTargetType.FixedValue);
+				Type(form, "comboBoxTargetValue", "XYZ");
 				Assert.Equal("The Target Value(s) must be set", Message(refusal()));
 			}
 		}
