@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using Talratix.Business;
 using Talratix.DIYParamsToSIP2;
 using Xunit;
@@ -77,28 +75,7 @@ namespace TormeVex.Tests
 		/// <summary>Each row of the query as its columns joined by '|'.</summary>
 		protected List<string> Rows(string sql, params object[] args)
 		{
-			List<string> rows = new List<string>();
-			using (SqliteConnection conn = new SqliteConnection(Db))
-			{
-				conn.Open();
-				using (SqliteCommand cmd = new SqliteCommand(sql, conn))
-				{
-					for (int i = 0; i < args.Length; i++)
-					{
-						cmd.Parameters.AddWithValue("@p" + i, args[i]);
-					}
-					using (IDataReader reader = cmd.ExecuteReader())
-					{
-						while (reader.Read())
-						{
-							object[] values = new object[reader.FieldCount];
-							reader.GetValues(values);
-							rows.Add(string.Join("|", values.Select(v => Convert.ToString(v))));
-						}
-					}
-				}
-			}
-			return rows;
+			return Ui.Rows(Db, sql, args);
 		}
 
 		/// <summary>

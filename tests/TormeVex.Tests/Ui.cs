@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
+using Mono.Data.Sqlite;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -183,6 +185,33 @@ namespace TormeVex.Tests
 				}
 			}
 			return added;
+		}
+
+		/// <summary>Each row of the query on the database as its columns joined by '|'.</summary>
+		public static List<string> Rows(string db, string sql, params object[] args)
+		{
+			List<string> rows = new List<string>();
+			using (SqliteConnection conn = new SqliteConnection(db))
+			{
+				conn.Open();
+				using (SqliteCommand cmd = new SqliteCommand(sql, conn))
+				{
+					for (int i = 0; i < args.Length; i++)
+					{
+						cmd.Parameters.AddWithValue("@p" + i, args[i]);
+					}
+					using (IDataReader reader = cmd.ExecuteReader())
+					{
+						while (reader.Read())
+						{
+							object[] values = new object[reader.FieldCount];
+							reader.GetValues(values);
+							rows.Add(string.Join("|", values.Select(v => Convert.ToString(v))));
+						}
+					}
+				}
+			}
+			return rows;
 		}
 
 		/// <summary>A fresh database file built from the stand-in script on first use.</summary>
