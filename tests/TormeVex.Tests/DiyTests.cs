@@ -11,7 +11,7 @@ using Xunit;
 namespace TormeVex.Tests
 {
 	/// <summary>
-	/// Job 3: SIP2 initialisation and the DIY conversion (FormDIY, Sip2InstanceFactory, Common).
+	/// SIP2 initialisation and the DIY conversion (FormDIY, Sip2InstanceFactory, Common).
 	/// </summary>
 	public class DiyTests : DiySupport
 	{

@@ -10,14 +10,14 @@ using Xunit;
 namespace TormeVex.Tests
 {
 	/// <summary>
-	/// Jobs 5 to 9 (DESIGN.md): the instances, new instances, instance messages, field values and
+	/// The instances, new instances, instance messages, field values and
 	/// parameters, from "Instances > Instances", then the rules they rest on.
 	/// </summary>
 	public class InstanceTests : InstanceSupport
 	{
 		#region jobs
 		[Fact]
-		public void Job5_InstancesAreListedRenamedAndDeleted()
+		public void InstancesAreListedRenamedAndDeleted()
 		{
 			int alpha = AddInstance("Alpha");
 			AddInstance("Beta");
@@ -52,7 +52,7 @@ namespace TormeVex.Tests
 		}
 
 		[Fact]
-		public void Job6_NewInstanceFromVendorWritesItsParametersAndMessages()
+		public void NewInstanceFromVendorWritesItsParametersAndMessages()
 		{
 			BuildMasters();
 			List<string> listed = null;
@@ -100,7 +100,7 @@ namespace TormeVex.Tests
 		}
 
 		[Fact]
-		public void Job7_MessagesAreAddedWithTheirPartnerAndDeletedWithIt()
+		public void MessagesAreAddedWithTheirPartnerAndDeletedWithIt()
 		{
 			BuildMasters();
 			AddInstance("Main");
@@ -151,7 +151,7 @@ namespace TormeVex.Tests
 		}
 
 		[Fact]
-		public void Job8_FieldValuesAreEditedThroughMessageFields()
+		public void FieldValuesAreEditedThroughMessageFields()
 		{
 			BuildMasters();
 			int instanceId = AddInstance("Main");
@@ -200,7 +200,7 @@ namespace TormeVex.Tests
 		}
 
 		[Fact]
-		public void Job9_ParametersAreCreatedEditedAndKeptWhileUsed()
+		public void ParametersAreCreatedEditedAndKeptWhileUsed()
 		{
 			// A converted instance holds parameters without source or target rows.
 			BuildMasters("3M");

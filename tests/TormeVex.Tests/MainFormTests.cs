@@ -15,7 +15,7 @@ namespace TormeVex.Tests
 	public class MainFormTests : MainFormSupport
 	{
 		#region jobs
-		/// <summary>Job 1: the start runs FormLogon, FormPickLocation and the licence prompt, and writes TormeVex.xml.</summary>
+		/// <summary>The start runs FormLogon, FormPickLocation and the licence prompt, and writes TormeVex.xml.</summary>
 		[Fact]
 		public void Start_LogsOnPicksTheLocationAndCreatesTormeVexXml()
 		{
@@ -39,7 +39,7 @@ namespace TormeVex.Tests
 			Assert.Contains("SIP2GettingStarted.pdf</GettingStartedPath>", File.ReadAllText(LocalConfig));
 		}
 
-		/// <summary>Job 2: Instances > Enter Licence code refuses a wrong code and shows the stored level.</summary>
+		/// <summary>Instances > Enter Licence code refuses a wrong code and shows the stored level.</summary>
 		[Fact]
 		public void LicenceMenu_RefusesAWrongCodeAndShowsTheStoredLevel()
 		{
@@ -60,7 +60,7 @@ namespace TormeVex.Tests
 			Assert.Equal(string.Empty, options.GetStringParameter(LibraryOptions.OtherParameterType.SIP2LicenceKey));
 		}
 
-		/// <summary>Job 4: New and Apply store and list a listener; a double-click edits it; Cancel Edit clears.</summary>
+		/// <summary>New and Apply store and list a listener; a double-click edits it; Cancel Edit clears.</summary>
 		[Fact]
 		public void Listeners_NewApplyListsItDoubleClickEditsItCancelEditClears()
 		{
@@ -93,7 +93,7 @@ namespace TormeVex.Tests
 			Assert.Single(Listeners());
 		}
 
-		/// <summary>Job 10: File > Properties saves the manual paths that a later start reads; Help and F1 report missing files; About opens.</summary>
+		/// <summary>File > Properties saves the manual paths that a later start reads; Help and F1 report missing files; About opens.</summary>
 		[Fact]
 		public void PropertiesAndHelp_SaveTheManualPathsAndReportMissingFiles()
 		{
