@@ -184,9 +184,9 @@ namespace Talratix.DIYParamsToSIP2
                 // below then throws, and the catch logs it and returns false.
                 Vendor vendor = vendors.Vendor.Find(p => p.Name.Equals(vendorName));
 
-                for (int i1 = 0; i1 < vendor.Messages.Count; i1++)
+                for (int messageIndex = 0; messageIndex < vendor.Messages.Count; messageIndex++)
                 {
-                    Message message = vendor.Messages[i1];
+                    Message message = vendor.Messages[messageIndex];
                     // Message 1 is kept only when the cross-references contain key "B14";
                     // otherwise every message numbered 1 or lower is skipped.
                     if (!(message.Number.Equals(1) && diyParameterXRefs.DIYxRefs.Exists(p => p.Key.Equals("B14"))))
@@ -205,18 +205,18 @@ namespace Talratix.DIYParamsToSIP2
                     sip2Message.Save();
                     sip2Message.Commit();
 
-                    for (int i2 = 0; i2 < message.Fields.Count; i2++)
+                    for (int fieldIndex = 0; fieldIndex < message.Fields.Count; fieldIndex++)
                     {
-                        Field field = message.Fields[i2];
+                        Field field = message.Fields[fieldIndex];
 
                         // Collects this field's values in memory; its SourceType may be overridden
                         // to Constant below, and CreateField stores that overridden type.
                         SIP2InstanceField sip2InstanceField = new SIP2InstanceField();
                         sip2InstanceField.SourceType = GetSourceTypeEnum(field.SourceType);
 
-                        for (int i3 = 0; i3 < field.Sources.Count; i3++)
+                        for (int sourceIndex = 0; sourceIndex < field.Sources.Count; sourceIndex++)
                         {
-                            Source source = field.Sources[i3];
+                            Source source = field.Sources[sourceIndex];
 
                             SIP2InstanceValue sip2InstanceValue = new SIP2InstanceValue();
 
@@ -234,7 +234,7 @@ namespace Talratix.DIYParamsToSIP2
                                 // With neither S14 nor S15 set, MagneticMedia becomes the single
                                 // constant "N", and the remaining sources are not read.
                                 if (field.Name.Equals("MagneticMedia") &&
-                                    i3.Equals(0) &&
+                                    sourceIndex.Equals(0) &&
                                     !diyParameterXRefs.CheckForParameterValue("S14") &&
                                     !diyParameterXRefs.CheckForParameterValue("S15"))
                                 {
@@ -250,7 +250,7 @@ namespace Talratix.DIYParamsToSIP2
                                     // With neither S14 nor S16 set, the field is reduced to one
                                     // value: the "ParametersToCheck" marker kept as a parameter,
                                     // or otherwise the constant "Y".
-                                    if (i3.Equals(0) &&
+                                    if (sourceIndex.Equals(0) &&
                                         !diyParameterXRefs.CheckForParameterValue("S14") &&
                                         !diyParameterXRefs.CheckForParameterValue("S16"))
                                     {
@@ -270,12 +270,12 @@ namespace Talratix.DIYParamsToSIP2
                                     }
                                 }
 
-                                // Within a field's value list, the first value (i3 == 0) is stored
+                                // Within a field's value list, the first value (sourceIndex == 0) is stored
                                 // as a string and the later ones as parameter references.
                                 if (source.Value.Equals("ParametersToCheck"))
                                 {
                                     sip2InstanceValue.Value = source.Value;
-                                    if (i3.Equals(0))
+                                    if (sourceIndex.Equals(0))
                                     {
                                         sip2InstanceValue.ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
                                     }
@@ -293,7 +293,7 @@ namespace Talratix.DIYParamsToSIP2
                                     if (diyxref != null)
                                     {
                                         sip2InstanceValue.Value = diyxref.Value.ToString();
-                                        if (i3.Equals(0))
+                                        if (sourceIndex.Equals(0))
                                         {
                                             sip2InstanceValue.ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
                                         }
@@ -376,13 +376,13 @@ namespace Talratix.DIYParamsToSIP2
 
                         if (sip2InstanceField.Values.Count > 0)
                         {
-                            for (int i4 = 0; i4 < sip2InstanceField.Values.Count; i4++)
+                            for (int valueIndex = 0; valueIndex < sip2InstanceField.Values.Count; valueIndex++)
                             {
                                 // This passes the XML source type rather than the possibly
                                 // overridden one, so CreateValue's Database-table parsing follows
                                 // the declared type.
-                                CreateValue(sip2Value, instanceId, message.Number, sip2InstanceField.Values[i4],
-                                            field.Name, GetSourceTypeEnum(field.SourceType), i4);
+                                CreateValue(sip2Value, instanceId, message.Number, sip2InstanceField.Values[valueIndex],
+                                            field.Name, GetSourceTypeEnum(field.SourceType), valueIndex);
                             }
                         }
                     }
@@ -398,9 +398,9 @@ namespace Talratix.DIYParamsToSIP2
                             fieldName = "ParametersToCheck";
                         }
 
-                        for (int i5 = 0; i5 < message.Parameters.Count; i5++)
+                        for (int parameterIndex = 0; parameterIndex < message.Parameters.Count; parameterIndex++)
                         {
-                            string parameter = message.Parameters[i5].Param;
+                            string parameter = message.Parameters[parameterIndex].Param;
 
                             DIYParamXref diyxref = diyParameterXRefs.DIYxRefs.Find(p => p.Key.Equals(parameter + fieldName));
                             if (diyxref != null)
@@ -418,19 +418,19 @@ namespace Talratix.DIYParamsToSIP2
                             // sip2Field.MessageField below reads "ParametersToCheck".
                             CreateField(instanceId, sip2Field, message, "ParametersToCheck", SIP2InstanceField.FieldSourceType.Parameter);
 
-                            for (int i6 = 0; i6 < sip2Field1.Values.Count; i6++)
+                            for (int valueIndex = 0; valueIndex < sip2Field1.Values.Count; valueIndex++)
                             {
-                                if (i6.Equals(0))
+                                if (valueIndex.Equals(0))
                                 {
-                                    sip2Field1.Values[i6].ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
+                                    sip2Field1.Values[valueIndex].ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
                                 }
                                 else
                                 {
-                                    sip2Field1.Values[i6].ValueType = (int)Enums.SIP2InstanceValueType.Parameter;
+                                    sip2Field1.Values[valueIndex].ValueType = (int)Enums.SIP2InstanceValueType.Parameter;
                                 }
 
-                                CreateValue(sip2Value, instanceId, message.Number, sip2Field1.Values[i6],
-                                            sip2Field.MessageField, SIP2InstanceField.FieldSourceType.Parameter, i6);
+                                CreateValue(sip2Value, instanceId, message.Number, sip2Field1.Values[valueIndex],
+                                            sip2Field.MessageField, SIP2InstanceField.FieldSourceType.Parameter, valueIndex);
                             }
                         }
                     }
@@ -444,9 +444,9 @@ namespace Talratix.DIYParamsToSIP2
                             fieldName = "ParametersToProcess";
                         }
 
-                        for (int i5 = 0; i5 < message.ProcessParameters.Count; i5++)
+                        for (int processParameterIndex = 0; processParameterIndex < message.ProcessParameters.Count; processParameterIndex++)
                         {
-                            string parameter = message.ProcessParameters[i5].Param;
+                            string parameter = message.ProcessParameters[processParameterIndex].Param;
 
                             DIYParamXref diyxref = diyParameterXRefs.DIYxRefs.Find(p => p.Key.Equals(parameter + fieldName));
                             if (diyxref != null)
@@ -467,10 +467,10 @@ namespace Talratix.DIYParamsToSIP2
                         {
                             CreateField(instanceId, sip2Field, message, "ParametersToProcess", SIP2InstanceField.FieldSourceType.Parameter);
 
-                            for (int i6 = 0; i6 < sip2Field1.Values.Count; i6++)
+                            for (int valueIndex = 0; valueIndex < sip2Field1.Values.Count; valueIndex++)
                             {
-                                CreateValue(sip2Value, instanceId, message.Number, sip2Field1.Values[i6],
-                                            sip2Field.MessageField, SIP2InstanceField.FieldSourceType.Parameter, i6);
+                                CreateValue(sip2Value, instanceId, message.Number, sip2Field1.Values[valueIndex],
+                                            sip2Field.MessageField, SIP2InstanceField.FieldSourceType.Parameter, valueIndex);
                             }
                         }
                     }
