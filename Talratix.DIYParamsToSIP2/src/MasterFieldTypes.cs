@@ -177,8 +177,7 @@ namespace Talratix.DIYParamsToSIP2
             sip2Value.ConnectionString = localConnectString;
             try
             {
-                Vendors vendors = new Vendors();
-                vendors = Vendors.ReadXml(vendorFilePath);
+                Vendors vendors = Vendors.ReadXml(vendorFilePath);
 
                 // Find returns null when no vendor has this exact, case-sensitive name; the loop
                 // below then throws, and the catch logs it and returns false.
@@ -455,8 +454,7 @@ namespace Talratix.DIYParamsToSIP2
                                 // The stored value is the numeric code of the process-parameter
                                 // enum, not the cross-reference value.
                                 int value = Convert.ToInt16(sip2Value1.GetProcessParameterEnum(parameter));
-                                string cValue = value.ToString();
-                                sip2Value1.Value = cValue;
+                                sip2Value1.Value = value.ToString();
                                 sip2Value1.ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
 
                                 sip2Field1.Values.Add(sip2Value1);
