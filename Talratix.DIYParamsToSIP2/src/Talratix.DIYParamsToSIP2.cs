@@ -265,7 +265,7 @@ namespace Talratix.DIYParamsToSIP2
             Talratix.Data.Core.CodeValues codeValues = new Data.Core.CodeValues();
 
             bool addLoginLocation = false;
-            Business.Borrower book;
+            Business.Borrower borrower;
             Business.Reservationstockitemview resview;
             Business.Stockitem item;
 
@@ -275,9 +275,9 @@ namespace Talratix.DIYParamsToSIP2
             {
                 case SIP2LoadClass.DatabaseTable.BorrowerTable:
                     {
-                        book = new Talratix.Business.Borrower();
-                        codes = book.GetCodeColumn(columnName);
-                        codeValues = book.GetCodeColumnData(columnName, codes, String.Empty, libConnectString, localConnectString, String.Empty);
+                        borrower = new Talratix.Business.Borrower();
+                        codes = borrower.GetCodeColumn(columnName);
+                        codeValues = borrower.GetCodeColumnData(columnName, codes, String.Empty, libConnectString, localConnectString, String.Empty);
 
                         // Only location-type columns may offer a login-location choice, and only
                         // when the caller asks for it. Any other column ignores loginLocation.
@@ -335,9 +335,9 @@ namespace Talratix.DIYParamsToSIP2
                 codes = new Dictionary<string, string>();
 
                 codes.Add("LOGINLOCATION", "Login location");
-                foreach (KeyValuePair<string, string> key in codeValues.Codes)
+                foreach (KeyValuePair<string, string> code in codeValues.Codes)
                 {
-                    codes.Add(key.Key, key.Value);
+                    codes.Add(code.Key, code.Value);
                 }
             }
             else
@@ -863,11 +863,11 @@ namespace Talratix.DIYParamsToSIP2
 		/// Uses the same letters as the source types plus M and V. Anything unlisted maps to
 		/// UNKNOWN.
 		/// </summary>
-		public static SIP2Parameter.ParamTargetType GetParamTargetTypeEnum(string operType)
+		public static SIP2Parameter.ParamTargetType GetParamTargetTypeEnum(string targetType)
 		{
 			SIP2Parameter.ParamTargetType param = new SIP2Parameter.ParamTargetType();
 
-			switch (operType)
+			switch (targetType)
 			{
 				case "A":
 					param = SIP2Parameter.ParamTargetType.ACCUMULATOR;
