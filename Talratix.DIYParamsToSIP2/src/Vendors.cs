@@ -31,14 +31,14 @@ namespace Talratix.DIYParamsToSIP2
          return Serializer<Vendor>.FromXml(Xml);
       }
 
-      public static void WriteXml(Vendor vendors, String Path) 
+      public static void WriteXml(Vendor vendor, String Path) 
       {
-         Serializer<Vendor>.Save(vendors, Path);
+         Serializer<Vendor>.Save(vendor, Path);
       }
 
-      public static String ToXml(Vendor vendors)
+      public static String ToXml(Vendor vendor)
       {
-         return Serializer<Vendor>.ToXml(vendors);
+         return Serializer<Vendor>.ToXml(vendor);
       }
 
       public static Vendors ReadXml(String Path)
