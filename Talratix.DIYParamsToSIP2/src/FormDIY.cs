@@ -459,12 +459,12 @@ namespace Talratix.DIYParamsToSIP2 {
             int paramID = -1;
 
             // First check if this field has already been built
-            DIYParamXref d = diyParamXrefs.DIYxRefs.Find(p => p.Key.Equals(paramKey + fieldName));
-            if (d == null) {
+            DIYParamXref fieldXref = diyParamXrefs.DIYxRefs.Find(p => p.Key.Equals(paramKey + fieldName));
+            if (fieldXref == null) {
 
                 // Next check if the parameter has already been built
-                DIYParamXref e = diyParamXrefs.DIYxRefs.Find(p => p.Param.Equals(paramKey));
-                if (e == null) {
+                DIYParamXref paramXref = diyParamXrefs.DIYxRefs.Find(p => p.Param.Equals(paramKey));
+                if (paramXref == null) {
                    paramID = BuildSIP2Param(paramKey, instanceID, fieldName);
                 }
                 else {
@@ -472,15 +472,15 @@ namespace Talratix.DIYParamsToSIP2 {
                     dpx.SetNo = paramSetNo;
                     dpx.Key = paramKey + fieldName;
                     dpx.Param = paramKey;
-                    dpx.Value = e.Value;
+                    dpx.Value = paramXref.Value;
                     
                     diyParamXrefs.DIYxRefs.Add(dpx);
 
-                    paramID = e.Value;
+                    paramID = paramXref.Value;
                 }
             }
             else {
-                paramID = d.Value;
+                paramID = fieldXref.Value;
             }
 
             return paramID;
@@ -630,7 +630,7 @@ namespace Talratix.DIYParamsToSIP2 {
             SIP2Parameters parameters = new SIP2Parameters();
 
             DIYParam d = diyParams.DIYParam.Find(p => p.DIYType.Equals(paramKey));
-            string nextParam = d.DIYType;
+            string diyType = d.DIYType;
 
             SIP2Parameter sip2Param = new SIP2Parameter();
             if (GetParmData(d, paramSetNo, fieldName, out sip2Param)) {
@@ -721,8 +721,8 @@ namespace Talratix.DIYParamsToSIP2 {
 
                 DIYParamXref dpx = new DIYParamXref();
                 dpx.SetNo = paramSetNo;
-                dpx.Key = nextParam + fieldName;
-                dpx.Param = nextParam;
+                dpx.Key = diyType + fieldName;
+                dpx.Param = diyType;
                 dpx.Value = sip2Parameters.ParameterID.Value;
 
                 diyParamXrefs.DIYxRefs.Add(dpx);
@@ -739,7 +739,7 @@ namespace Talratix.DIYParamsToSIP2 {
         /// flags exclude the parameter, and the caller then writes nothing.
         /// </summary>
         private bool GetParmData(DIYParam d, int paramSet, string fieldName, out SIP2Parameter sip2Param) {
-            string nextParam = d.DIYType;
+            string diyType = d.DIYType;
             
             sip2Param = new SIP2Parameter();
 
@@ -747,9 +747,9 @@ namespace Talratix.DIYParamsToSIP2 {
             sip2Param.SourceType = Common.GetParamSourceTypeEnum(d.SourceType);
 
             // Items that are mainly output e.g. AS - Screen Messages
-            if (nextParam.Equals("B17") || nextParam.Equals("B20") || nextParam.Equals("B21")) {
+            if (diyType.Equals("B17") || diyType.Equals("B20") || diyType.Equals("B21")) {
 
-                if (ReadDIYFlags(nextParam, paramSetNo)) {
+                if (ReadDIYFlags(diyType, paramSetNo)) {
                     sip2Param.Message = diyFlags.Message;
                     sip2Param.Description = d.Description;
 
@@ -772,13 +772,13 @@ namespace Talratix.DIYParamsToSIP2 {
             sip2Param.TargetType = Common.GetParamTargetTypeEnum(d.TargetType);
 
             // B0 and S0 are always included, whatever their flags say.
-            if (nextParam.Equals("B0") || nextParam.Equals("S0")) {
+            if (diyType.Equals("B0") || diyType.Equals("S0")) {
                 GetParameterValues(sip2Param, d);
 
                 return true;
             }
             else {
-                if (CheckDIYProceed(nextParam, fieldName)) {
+                if (CheckDIYProceed(diyType, fieldName)) {
 
                     // With no fixed target value in the definition, the targets come from the
                     // flag's Message text instead.
@@ -787,7 +787,7 @@ namespace Talratix.DIYParamsToSIP2 {
                         // Messages to DIYParams that get built from values rather than fixed flags - Messages: 33, 34 and Fields B33 and B34
                         //  additional error messages built from system value
 
-                        if (nextParam.Equals("B30")) {
+                        if (diyType.Equals("B30")) {
                             SIP2ParameterValue value = new SIP2ParameterValue();
 
                             msg = diyFlags.Message;
@@ -802,7 +802,7 @@ namespace Talratix.DIYParamsToSIP2 {
 
                             sip2Param.TargetValues.Add(value);
                         }
-                        else if (nextParam.Equals("B10")) {
+                        else if (diyType.Equals("B10")) {
                             sip2Param.Message = d.Message;
 
                             // With Proceed "Y" the listed groups are allowed
@@ -818,8 +818,8 @@ namespace Talratix.DIYParamsToSIP2 {
                             }
                             ValueSplit(sip2Param, diyFlags.Message, "-", false);
                         }
-                        else if((nextParam.Equals("B33")) || (nextParam.Equals("B34")) || (nextParam.Equals("S14"))
-                            || (nextParam.Equals("S15")) || (nextParam.Equals("S16"))) {
+                        else if((diyType.Equals("B33")) || (diyType.Equals("B34")) || (diyType.Equals("S14"))
+                            || (diyType.Equals("S15")) || (diyType.Equals("S16"))) {
                                 ValueSplit(sip2Param, diyFlags.Message, "-", false);
                         }
                     }
