@@ -94,9 +94,7 @@ namespace Talratix.DIYParamsToSIP2 {
             LibraryOptions lo = new LibraryOptions();
             lo.ConnectionString = ConnectionStringLIB;
 
-            decimal version = lo.GetDecimalParameter(LibraryOptions.OtherParameterType.TalratixVersion).Value;
-
-            return version;
+            return lo.GetDecimalParameter(LibraryOptions.OtherParameterType.TalratixVersion).Value;
         }
 
         private bool GetParameterSets() {
@@ -946,11 +944,9 @@ namespace Talratix.DIYParamsToSIP2 {
                     // Institution, Patron, Stockitem, and otherwise it is Variable. Only the first
                     // entry of each list is consulted.
                     foreach (PropertyInfo prop in messageType.GetProperties()) {
-                        string fieldName = string.Empty;
+                        string fieldName = prop.Name;
 
                         SIP2MasterField.FieldType fieldType;
-
-                        fieldName = prop.Name;
                         
                         // All masterfields are defined as Variable fields in SIP2 Messages, we need to override the column with the correct type
                         if (masterFieldTypes.FieldTypesI[0].Fields.Exists(b => b.Name.Equals(fieldName))) { 
