@@ -47,8 +47,8 @@ namespace TormeVex
 
 
 		private System.Windows.Forms.MenuStrip menuStrip1;
-		private System.Windows.Forms.ToolStripMenuItem fiToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem metadataToolStripMenuItem1;
+		private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem instancesMenuToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
@@ -967,10 +967,10 @@ namespace TormeVex
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormMain));
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-			this.fiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.metadataToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.instancesMenuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.instancesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.convertDIYToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.licenceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1013,8 +1013,8 @@ namespace TormeVex
 			// menuStrip1
 			// 
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fiToolStripMenuItem,
-            this.metadataToolStripMenuItem1,
+            this.fileToolStripMenuItem,
+            this.instancesMenuToolStripMenuItem,
             this.helpToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.Name = "menuStrip1";
@@ -1022,14 +1022,14 @@ namespace TormeVex
 			this.menuStrip1.TabIndex = 0;
 			this.menuStrip1.Text = "menuStrip1";
 			// 
-			// fiToolStripMenuItem
+			// fileToolStripMenuItem
 			// 
-			this.fiToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.propertiesToolStripMenuItem,
             this.exitToolStripMenuItem});
-			this.fiToolStripMenuItem.Name = "fiToolStripMenuItem";
-			this.fiToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
-			this.fiToolStripMenuItem.Text = "File";
+			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+			this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+			this.fileToolStripMenuItem.Text = "File";
 			// 
 			// propertiesToolStripMenuItem
 			// 
@@ -1045,15 +1045,15 @@ namespace TormeVex
 			this.exitToolStripMenuItem.Text = "Exit";
 			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
-			// metadataToolStripMenuItem1
+			// instancesMenuToolStripMenuItem
 			// 
-			this.metadataToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.instancesMenuToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.instancesToolStripMenuItem,
             this.convertDIYToolStripMenuItem,
             this.licenceToolStripMenuItem});
-			this.metadataToolStripMenuItem1.Name = "metadataToolStripMenuItem1";
-			this.metadataToolStripMenuItem1.Size = new System.Drawing.Size(68, 20);
-			this.metadataToolStripMenuItem1.Text = "Instances";
+			this.instancesMenuToolStripMenuItem.Name = "instancesMenuToolStripMenuItem";
+			this.instancesMenuToolStripMenuItem.Size = new System.Drawing.Size(68, 20);
+			this.instancesMenuToolStripMenuItem.Text = "Instances";
 			// 
 			// instancesToolStripMenuItem
 			// 
