@@ -616,12 +616,12 @@ namespace TormeVex
 				listener.Rewind();
 				listener.FindRow (_Sip2ListenerView.ColumnNames.ListenerId, listenerId);
 				GuiUtils.SetComboValue(comboBoxInstance, listener.InstanceID.ToString());
-                string address = string.Empty;
-                string hostname = string.Empty;
+                string msg = string.Empty;
+                string ip = string.Empty;
                 // Only the success flag matters here; the out values are discarded. A stored
                 // address that parses as an IP ticks the IP box, so IsValid later reapplies IP
                 // rules on save.
-                if (Utils.IsValidIPAddress(listener.ClientAddress, out hostname, out address))
+                if (Utils.IsValidIPAddress(listener.ClientAddress, out ip, out msg))
                 {
                     checkBoxIPAddress.Checked = true;
                 }
