@@ -159,8 +159,7 @@ namespace TormeVex
 			options.ConnectionString = talratixConfig.GetConnectString(prefix, Talratix.Configuration.TalratixDatabase.CIRC);
 			// SchemaVer is read from the circulation database, not the one holding the listener
 			// tables.
-			decimal version = options.GetDecimalParameter(Talratix.Business.LibraryOptions.OtherParameterType.SchemaVer).Value;
-			return version;
+			return options.GetDecimalParameter(Talratix.Business.LibraryOptions.OtherParameterType.SchemaVer).Value;
 		}
 
 		private void Init()
@@ -345,8 +344,7 @@ namespace TormeVex
 			// qualified name for the same client could both be saved.
 			if (!checkBoxIPAddress.Checked && !clientAddress.Contains(".") && !hostname.Equals(string.Empty))
 			{
-				WhereParameter parm = null;
-				parm = list.Where.TearOff.ClientAddress;
+				WhereParameter parm = list.Where.TearOff.ClientAddress;
 				parm.Value = clientAddress + "." + hostname;
 				parm.Conjunction = WhereParameter.ConjunctionType.Or;
 			}
@@ -375,7 +373,7 @@ namespace TormeVex
 			{
 				// An existing config file is used as it is; the manual paths are only filled in
 				// when the file is first created.
-				sip2Config = (Config)Serializer<Config>.Load(configPath);
+				sip2Config = Serializer<Config>.Load(configPath);
 			}
 			else
 			{
@@ -427,8 +425,7 @@ namespace TormeVex
 					// Versions are compared as decimals, so 5.4 passes and 5.39 fails.
 					if (currentVersion < MIN_TALRATIX_VERSION )
 					{
-						Exception ex = new Exception("Database must be equal to or greater than Version " + MIN_TALRATIX_VERSION + " to run this program");
-						throw ex ;
+						throw new Exception("Database must be equal to or greater than Version " + MIN_TALRATIX_VERSION + " to run this program");
 					}
 				}
 			}
