@@ -273,7 +273,7 @@ namespace TormeVex
 			int instanceId = GuiUtils.GetSelectedValueInt(comboBoxInstance);
 				
 			string clientAddress = string.Empty;
-			string hostname = string.Empty ;
+			string domainSuffix = string.Empty ;
 
 			if (instanceId.Equals (0))
 			{
@@ -301,7 +301,7 @@ namespace TormeVex
 			}
 			else
 			{
-				if (Utils.IsValidHostName(textBoxClientAddress.Text, out hostname, out msg))
+				if (Utils.IsValidHostName(textBoxClientAddress.Text, out domainSuffix, out msg))
 				{
 					clientAddress = textBoxClientAddress.Text;
 				}
@@ -342,10 +342,10 @@ namespace TormeVex
 			// name stored with the domain suffix that IsValidHostName returned, so "kiosk1" is
 			// caught against "kiosk1.branch.local". Without the OR clause a short and a fully
 			// qualified name for the same client could both be saved.
-			if (!checkBoxIPAddress.Checked && !clientAddress.Contains(".") && !hostname.Equals(string.Empty))
+			if (!checkBoxIPAddress.Checked && !clientAddress.Contains(".") && !domainSuffix.Equals(string.Empty))
 			{
 				WhereParameter parm = list.Where.TearOff.ClientAddress;
-				parm.Value = clientAddress + "." + hostname;
+				parm.Value = clientAddress + "." + domainSuffix;
 				parm.Conjunction = WhereParameter.ConjunctionType.Or;
 			}
 			
