@@ -233,22 +233,22 @@ namespace TormeVex
         {
             bool returnVal = true;
             // Zero means the number has no paired message and no lookup is made.
-            int ozzyNumber=0;  // could be null, so zero is set by default
+            int otherRequestNumber=0;  // could be null, so zero is set by default
             
             if (messageNumber.Equals(1))
             {
-                ozzyNumber = 23;
+                otherRequestNumber = 23;
             }
             else if (messageNumber.Equals(23))
             {
-                ozzyNumber = 1;
+                otherRequestNumber = 1;
             }
-            if (!ozzyNumber.Equals(0))
+            if (!otherRequestNumber.Equals(0))
             {
                 Sip2InstanceMessages iMessages = new Sip2InstanceMessages();
                 iMessages.ConnectionString = localConnectString;
                 iMessages.Where.InstanceID.Value = instanceId;
-                iMessages.Where.MessageNumber.Value = ozzyNumber;
+                iMessages.Where.MessageNumber.Value = otherRequestNumber;
                 iMessages.Query.Load();
                 if (iMessages.RowCount > 0)  // there's a partner 
                 {
@@ -325,11 +325,11 @@ namespace TormeVex
         }
         private void OnAdd()
         {
-            FormAddMessage formAddItem = new FormAddMessage(localConnectString, errorPath, instanceId);
+            FormAddMessage formAddMessage = new FormAddMessage(localConnectString, errorPath, instanceId);
             try
             {
                 DialogResult result;
-                result = formAddItem.ShowDialog();
+                result = formAddMessage.ShowDialog();
                 switch (result)
                 {
                     // The grid is reloaded only when the add dialog reports OK.
@@ -341,7 +341,7 @@ namespace TormeVex
             catch
             {
             }
-            formAddItem.Dispose();
+            formAddMessage.Dispose();
         }
         private void OnDelete(int messageNumber)
         {
