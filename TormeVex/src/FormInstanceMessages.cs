@@ -328,8 +328,7 @@ namespace TormeVex
             FormAddMessage formAddMessage = new FormAddMessage(localConnectString, errorPath, instanceId);
             try
             {
-                DialogResult result;
-                result = formAddMessage.ShowDialog();
+                DialogResult result = formAddMessage.ShowDialog();
                 switch (result)
                 {
                     // The grid is reloaded only when the add dialog reports OK.
@@ -433,8 +432,7 @@ namespace TormeVex
         private void OnEditFields(int messageNumber)
         {
             FormMessageFields formEditField = new FormMessageFields(localConnectString, errorPath, instanceId, messageNumber);
-            DialogResult result;
-            result = formEditField.ShowDialog();
+            DialogResult result = formEditField.ShowDialog();
             formEditField.Dispose();
             switch (result)
             {
