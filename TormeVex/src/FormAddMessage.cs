@@ -263,7 +263,7 @@ namespace TormeVex
                                         sip2InstanceFields.InstanceID = instanceId;
                                         sip2InstanceFields.MessageNumber = sip2MasterFields.MessageNumber;
                                         sip2InstanceFields.MessageField = sip2MasterFields.Name;
-                                        sip2InstanceFields.MessageType = 5;
+                                        sip2InstanceFields.MessageType = (int)SIP2InstanceField.FieldSourceType.System;
                                         sip2InstanceFields.Save();
 
                                     } while (sip2MasterFields.MoveNext());
