@@ -484,8 +484,8 @@ namespace TormeVex
                                 {
                                     // A non-numeric stored value throws here; the catch below then
                                     // logs it and closes the form.
-                                    SIP2InstanceValue.ValueForProcessParameter valueValues = (SIP2InstanceValue.ValueForProcessParameter)Convert.ToInt32(values.Value);
-                                    dgRow[2] = valueValues.ToString();
+                                    SIP2InstanceValue.ValueForProcessParameter processValue = (SIP2InstanceValue.ValueForProcessParameter)Convert.ToInt32(values.Value);
+                                    dgRow[2] = processValue.ToString();
                                 }
                                 else if (values.Value.Equals("ParametersToCheck"))
                                 {
@@ -641,7 +641,7 @@ namespace TormeVex
         /// get_Surname()" gives "System.String". Nullable properties read as
         /// "System.Nullable`1[System.DateTime]", so Contains matches them too.
         /// </summary>
-        private void GetTableColumns(object talratixTable, List<string> columns, SourceColumnType souceColumnType)
+        private void GetTableColumns(object talratixTable, List<string> columns, SourceColumnType sourceColumnType)
         {
             foreach (PropertyInfo pi in talratixTable.GetType().GetProperties())
             {
@@ -649,7 +649,7 @@ namespace TormeVex
                 string[] entry = pi.GetGetMethod().ToString().Split(spaceChar);
                 string dataType = entry[0];
 
-                switch (souceColumnType)
+                switch (sourceColumnType)
                 {
                     case SourceColumnType.All:
                         // NOTCOLUMNS removes members of the data objects that are not columns,
@@ -1144,27 +1144,27 @@ namespace TormeVex
 
             if (messages.Query.Load())
             {
-                int sequence = 0;
+                int incomingMessageNumber = 0;
                 if (messages.RowCount.Equals(1))
                 {
-                    sequence = messages.MessageNumber.Value;
+                    incomingMessageNumber = messages.MessageNumber.Value;
                 }
                 else
                 {
                     if (messageNumber.Equals(24))
                     {
-                        sequence = 23;
+                        incomingMessageNumber = 23;
                     }
                     else
                     {
-                        sequence = 0;
+                        incomingMessageNumber = 0;
                     }
                 }
 
                 Sip2MasterFields fields = new Sip2MasterFields();
                 fields.ConnectionString = localConnectString;
 
-                fields.Where.MessageNumber.Value = sequence;
+                fields.Where.MessageNumber.Value = incomingMessageNumber;
                 fields.Query.Load();
 
                 if (fields.RowCount > 0)
