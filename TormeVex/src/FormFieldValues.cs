@@ -364,7 +364,7 @@ namespace TormeVex
 
             if (parameters.RowCount > 0)
             {
-                if (parameters.OperatorType.Value.Equals(8))
+                if (parameters.OperatorType.Value.Equals((int)SIP2Parameter.ParamOperatorType.Is))
                 {
                     exists = true;
                 }
