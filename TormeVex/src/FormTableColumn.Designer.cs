@@ -132,8 +132,8 @@ namespace TormeVex
             this.Name = "FormTableColumn";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Table Columns";
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormTargetColumn_KeyUp);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormTargetColumn_FormClosing);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormTableColumn_KeyUp);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormTableColumn_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -190,7 +190,7 @@ namespace TormeVex
             }
         }
 
-        private void FormTargetColumn_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormTableColumn_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.editPending)
             {
@@ -219,7 +219,7 @@ namespace TormeVex
                 }
             }
         }
-        private void FormTargetColumn_KeyUp(object sender, KeyEventArgs e)
+        private void FormTableColumn_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode.ToString().Equals("F1"))  //If the user Presses F1
             {
