@@ -765,22 +765,22 @@ namespace TormeVex
                     Sip2Parameters tbSip2Parameters = 
                         new Sip2Parameters();
 
-                    Sip2ParameterSources tbSip2ParameterValues =
+                    Sip2ParameterSources tbSip2ParameterSources =
                         new Sip2ParameterSources();
 
                     Sip2ParameterTargets tbSip2ParameterTargets =
                         new Sip2ParameterTargets();
 
                     tbSip2Parameters.ConnectionString = localConnectString;
-                    tbSip2ParameterValues.ConnectionString = localConnectString;
+                    tbSip2ParameterSources.ConnectionString = localConnectString;
                     tbSip2ParameterTargets.ConnectionString = localConnectString;
 
 					try
 					{
-                        tbSip2ParameterValues.Where.ParameterID.Value = parameterId;
-                        tbSip2ParameterValues.Query.Load();
-                        tbSip2ParameterValues.DeleteAll();
-                        tbSip2ParameterValues.Save();
+                        tbSip2ParameterSources.Where.ParameterID.Value = parameterId;
+                        tbSip2ParameterSources.Query.Load();
+                        tbSip2ParameterSources.DeleteAll();
+                        tbSip2ParameterSources.Save();
 
                         tbSip2ParameterTargets.Where.ParameterID.Value = parameterId;
                         tbSip2ParameterTargets.Query.Load();
@@ -794,7 +794,7 @@ namespace TormeVex
 
                         // Commits run only after all three deletes are saved; any exception rolls
                         // back all three objects.
-                        tbSip2ParameterValues.Commit();
+                        tbSip2ParameterSources.Commit();
                         tbSip2ParameterTargets.Commit();
                         tbSip2Parameters.Commit();
 
@@ -802,7 +802,7 @@ namespace TormeVex
 					}
 					catch(Exception exc)
 					{
-                        tbSip2ParameterValues.Rollback();
+                        tbSip2ParameterSources.Rollback();
                         tbSip2ParameterTargets.Rollback();
                         tbSip2Parameters.Rollback();
 						Logger.WriteErrorLog(errorPath, exc);
@@ -898,14 +898,14 @@ namespace TormeVex
 		/// </summary>
 		private void UpdateParameterSource(int parameterId)
 		{
-            Sip2ParameterSources tbSip2ParameterValues =
+            Sip2ParameterSources tbSip2ParameterSources =
                 new Sip2ParameterSources();
-            tbSip2ParameterValues.ConnectionString = localConnectString;
+            tbSip2ParameterSources.ConnectionString = localConnectString;
 
-            tbSip2ParameterValues.Where.ParameterID.Value = parameterId;
-            tbSip2ParameterValues.Query.Load();
-            tbSip2ParameterValues.DeleteAll();
-            tbSip2ParameterValues.Save();
+            tbSip2ParameterSources.Where.ParameterID.Value = parameterId;
+            tbSip2ParameterSources.Query.Load();
+            tbSip2ParameterSources.DeleteAll();
+            tbSip2ParameterSources.Save();
 
             SIP2Parameter.ParamSourceType sourceType =
                 (SIP2Parameter.ParamSourceType)GuiUtils.GetSelectedValueInt(
@@ -918,41 +918,41 @@ namespace TormeVex
 					    case SIP2Parameter.ParamSourceType.Field:
                         case SIP2Parameter.ParamSourceType.Value:
                         case SIP2Parameter.ParamSourceType.PreDefined:
-                            tbSip2ParameterValues.AddNew();
+                            tbSip2ParameterSources.AddNew();
 
-                            tbSip2ParameterValues.ParameterID = parameterId;
-                            tbSip2ParameterValues.InstanceID = instanceId;
+                            tbSip2ParameterSources.ParameterID = parameterId;
+                            tbSip2ParameterSources.InstanceID = instanceId;
                             // Single-value sources use sequence 1; Database adds the column as
                             // sequence 2, matching how FillGrid and OnEdit read them.
-                            tbSip2ParameterValues.Sequence = 1;
-                            tbSip2ParameterValues.Value = GuiUtils.GetSelectedValue(
+                            tbSip2ParameterSources.Sequence = 1;
+                            tbSip2ParameterSources.Value = GuiUtils.GetSelectedValue(
                                 comboBoxSourceValue);
 						    break;
 
                         case SIP2Parameter.ParamSourceType.Database:
-                            tbSip2ParameterValues.AddNew();
+                            tbSip2ParameterSources.AddNew();
 
-                            tbSip2ParameterValues.ParameterID = parameterId;
-                            tbSip2ParameterValues.InstanceID = instanceId;
-                            tbSip2ParameterValues.Sequence = 1;
-                            tbSip2ParameterValues.Value = GuiUtils.GetSelectedValue(
+                            tbSip2ParameterSources.ParameterID = parameterId;
+                            tbSip2ParameterSources.InstanceID = instanceId;
+                            tbSip2ParameterSources.Sequence = 1;
+                            tbSip2ParameterSources.Value = GuiUtils.GetSelectedValue(
                                 comboBoxSourceValue);
 
-                            tbSip2ParameterValues.AddNew();
+                            tbSip2ParameterSources.AddNew();
 
-                            tbSip2ParameterValues.ParameterID = parameterId;
-                            tbSip2ParameterValues.InstanceID = instanceId;
-                            tbSip2ParameterValues.Sequence = 2;
-                            tbSip2ParameterValues.Value = GuiUtils.GetSelectedValue(
+                            tbSip2ParameterSources.ParameterID = parameterId;
+                            tbSip2ParameterSources.InstanceID = instanceId;
+                            tbSip2ParameterSources.Sequence = 2;
+                            tbSip2ParameterSources.Value = GuiUtils.GetSelectedValue(
                                 comboBoxSourceValueColumn);
 						    break;
 				    }
 
-                    tbSip2ParameterValues.Save();
+                    tbSip2ParameterSources.Save();
 			    }
                 catch (Exception exc)
                 {
-                    tbSip2ParameterValues.Rollback();
+                    tbSip2ParameterSources.Rollback();
                     // Rethrown so SaveParameter rolls back and reports the failure.
                     throw exc;
                 }
@@ -964,14 +964,14 @@ namespace TormeVex
         /// </summary>
         private void UpdateParameterTarget(int parameterId)
         {
-            Sip2ParameterTargets tbSip2ParameterValues =
+            Sip2ParameterTargets tbSip2ParameterTargets =
                 new Sip2ParameterTargets();
-            tbSip2ParameterValues.ConnectionString = localConnectString;
+            tbSip2ParameterTargets.ConnectionString = localConnectString;
 
-            tbSip2ParameterValues.Where.ParameterID.Value = parameterId;
-            tbSip2ParameterValues.Query.Load();
-            tbSip2ParameterValues.DeleteAll();
-            tbSip2ParameterValues.Save();
+            tbSip2ParameterTargets.Where.ParameterID.Value = parameterId;
+            tbSip2ParameterTargets.Query.Load();
+            tbSip2ParameterTargets.DeleteAll();
+            tbSip2ParameterTargets.Save();
 
             SIP2Parameter.ParamTargetType targetType =
                 (SIP2Parameter.ParamTargetType)GuiUtils.GetSelectedValueInt(
@@ -982,20 +982,20 @@ namespace TormeVex
                         switch (targetType)
                         {
                             case SIP2Parameter.ParamTargetType.SaveToTable:
-                                tbSip2ParameterValues.AddNew();
+                                tbSip2ParameterTargets.AddNew();
 
-                                tbSip2ParameterValues.ParameterID = parameterId;
-                                tbSip2ParameterValues.InstanceID = instanceId;
-                                tbSip2ParameterValues.Sequence = 1;
-                                tbSip2ParameterValues.Value = GuiUtils.GetSelectedValue(
+                                tbSip2ParameterTargets.ParameterID = parameterId;
+                                tbSip2ParameterTargets.InstanceID = instanceId;
+                                tbSip2ParameterTargets.Sequence = 1;
+                                tbSip2ParameterTargets.Value = GuiUtils.GetSelectedValue(
                                     comboBoxTargetValue);
 
-                                tbSip2ParameterValues.AddNew();
+                                tbSip2ParameterTargets.AddNew();
 
-                                tbSip2ParameterValues.ParameterID = parameterId;
-                                tbSip2ParameterValues.InstanceID = instanceId;
-                                tbSip2ParameterValues.Sequence = 2;
-                                tbSip2ParameterValues.Value = GuiUtils.GetSelectedValue(
+                                tbSip2ParameterTargets.ParameterID = parameterId;
+                                tbSip2ParameterTargets.InstanceID = instanceId;
+                                tbSip2ParameterTargets.Sequence = 2;
+                                tbSip2ParameterTargets.Value = GuiUtils.GetSelectedValue(
                                     comboBoxTargetValueColumn);
                                 break;
 
@@ -1003,11 +1003,11 @@ namespace TormeVex
                             case SIP2Parameter.ParamTargetType.Value:
                             case SIP2Parameter.ParamTargetType.Output:
                             case SIP2Parameter.ParamTargetType.Variable:
-                                tbSip2ParameterValues.AddNew();
+                                tbSip2ParameterTargets.AddNew();
 
-                                tbSip2ParameterValues.ParameterID = parameterId;
-                                tbSip2ParameterValues.InstanceID = instanceId;
-                                tbSip2ParameterValues.Sequence = 1;
+                                tbSip2ParameterTargets.ParameterID = parameterId;
+                                tbSip2ParameterTargets.InstanceID = instanceId;
+                                tbSip2ParameterTargets.Sequence = 1;
 
                                 if (comboBoxSourceValueColumn.Enabled)
                                 {
@@ -1022,17 +1022,17 @@ namespace TormeVex
                                         List<string> itemCodes =
                                             GuiUtils.GetItemCodes(comboBoxTargetValue);
 
-                                        tbSip2ParameterValues.Value = itemCodes[0];
+                                        tbSip2ParameterTargets.Value = itemCodes[0];
                                     }
                                     else
                                     {
-                                        tbSip2ParameterValues.Value =
+                                        tbSip2ParameterTargets.Value =
                                             GuiUtils.GetSelectedValue(comboBoxTargetValue);
                                     }
                                 }
                                 else
                                 {
-                                    tbSip2ParameterValues.Value =
+                                    tbSip2ParameterTargets.Value =
                                         GuiUtils.GetSelectedValue(comboBoxTargetValue);
                                 }
                                 break;
@@ -1047,21 +1047,21 @@ namespace TormeVex
                                 {
                                     string targetValue = itemCodes2[i];
 
-                                    tbSip2ParameterValues.AddNew();
+                                    tbSip2ParameterTargets.AddNew();
 
-                                    tbSip2ParameterValues.ParameterID = parameterId;
-                                    tbSip2ParameterValues.InstanceID = instanceId;
-                                    tbSip2ParameterValues.Sequence = i + 1;
-                                    tbSip2ParameterValues.Value = targetValue;
+                                    tbSip2ParameterTargets.ParameterID = parameterId;
+                                    tbSip2ParameterTargets.InstanceID = instanceId;
+                                    tbSip2ParameterTargets.Sequence = i + 1;
+                                    tbSip2ParameterTargets.Value = targetValue;
                                 }
                                 break;
                         }
 
-                tbSip2ParameterValues.Save();
+                tbSip2ParameterTargets.Save();
             }
             catch (Exception exc)
             {
-                tbSip2ParameterValues.Rollback();
+                tbSip2ParameterTargets.Rollback();
                 throw exc;
             }
         }
