@@ -585,9 +585,7 @@ namespace TormeVex
                             if (sourceColumnType.Equals(
                                 SourceColumnType.Code))
                             {
-                                Dictionary<string, string> targetValueCodes;
-
-                                targetValueCodes =
+                                Dictionary<string, string> targetValueCodes =
                                     GetTargetValueCodes(true);
 
                                 if (targetValueCodes.ContainsKey(
@@ -627,9 +625,7 @@ namespace TormeVex
                     // Only stored values that exist among the known codes are added, and the first
                     // one is selected.
                     case SIP2Parameter.ParamTargetType.Sequence:
-                        Dictionary<string, string> targetCodes;
-
-                        targetCodes =
+                        Dictionary<string, string> targetCodes =
                             GetTargetValueCodes(false);
 
                         do

@@ -177,8 +177,7 @@ namespace TormeVex
             // set of that column's codes. The selected value id is cast to a DatabaseTable.
             DatabaseTable databaseTable = (DatabaseTable)GuiUtils.GetSelectedValueInt(comboBoxSourceValue);
             String columnName = GuiUtils.GetSelectedValue(comboBoxSourceValueColumn);
-            Dictionary<string, string> codes = Common.BuildCodeList(databaseTable, columnName, localConnectString, libConnectString, loginLocation);
-            return codes;
+            return Common.BuildCodeList(databaseTable, columnName, localConnectString, libConnectString, loginLocation);
         }
 
         protected bool IsValid()
@@ -1176,8 +1175,7 @@ namespace TormeVex
                     {
                         if (p.Name.Equals(columnName))
                         {
-                            System.Type t = p.PropertyType;
-                            dataType = t.ToString();
+                            dataType = p.PropertyType.ToString();
                         }
                     }
                     break;
