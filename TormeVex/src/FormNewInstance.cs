@@ -116,7 +116,6 @@ namespace TormeVex
                     this.radioButtonCopyExisting.Enabled = false;
                 }
 
-                this.vendors = new Vendors();
                 this.vendors = Vendors.ReadXml(Application.StartupPath + FormNewInstance.VENDORFILENAME);
 
                 foreach (Vendor vendor in this.vendors.Vendor)
@@ -163,8 +162,6 @@ namespace TormeVex
             }
             else if (this.radioButtonCopyVendor.Checked)
             {
-                string vendor = GuiUtils.GetSelectedValue(this.comboBoxVendors);
-
                 FormParameterVendor frmParamVendor = new FormParameterVendor(
                     this.locationCode,
                     this.localConnectString, this.libConnectString,
@@ -218,20 +215,18 @@ namespace TormeVex
                 // written, so a load failure leaves the database untouched.
                 if (!instancesLoader.ReadFromDB(this.localConnectString, instanceId, out sip2Instance, out errMsgs))
                 {
-                    Exception exc = new Exception(string.Concat("Cannot load instance messages/fields - Instance=", 
+                    throw new Exception(string.Concat("Cannot load instance messages/fields - Instance=", 
                         instanceId, "-", this.comboBoxInstances.Text, " - ", Environment.NewLine, errMsgs
                         ));
-                    throw exc;
                 }
 
                 SIP2Parameters instancesParams = new SIP2Parameters();
 
                 if (!instancesParams.ReadFromDB(this.localConnectString, instanceId, out errMsgs))
                 {
-                    Exception exc = new Exception(string.Concat("Cannot load parameters for instance=", 
+                    throw new Exception(string.Concat("Cannot load parameters for instance=", 
                         instanceId, "-", this.comboBoxInstances.Text, " - ", Environment.NewLine, errMsgs
                         ));
-                    throw exc;
                 }
 
                 this.instance.AddNew();
