@@ -459,11 +459,11 @@ namespace TormeVex
 
                 this.newInstanceId = this.instance.InstanceID.Value;
 
-                DIYParams resultFields =
+                DIYParams diyParams =
                     DIYParams.ReadXml(Application.StartupPath + FormNewInstance.DIYPARAMFILENAME);
 
                 // Parameters are inserted in description order.
-                resultFields.DIYParam = resultFields.DIYParam.OrderBy(x => x.Description).ToList();
+                diyParams.DIYParam = diyParams.DIYParam.OrderBy(x => x.Description).ToList();
 
                 parameter.ConnectionString = this.localConnectString;
                 sources.ConnectionString = this.localConnectString;
@@ -472,24 +472,24 @@ namespace TormeVex
                 char[] seps = { ',' };
                 string[] target = null;
 
-                for (int i = 0; i < resultFields.DIYParam.Count; i++)
+                for (int i = 0; i < diyParams.DIYParam.Count; i++)
                 {
-                    var resultItem = resultFields.DIYParam[i];
+                    var diyParam = diyParams.DIYParam[i];
 
                     // Only entries of DIYType B0 or S0 become parameters; all others are skipped.
-                    if (!resultItem.DIYType.Equals("B0") && !resultItem.DIYType.Equals("S0"))
+                    if (!diyParam.DIYType.Equals("B0") && !diyParam.DIYType.Equals("S0"))
                         continue;
 
                     parameter.AddNew();
 
                     parameter.InstanceID = this.newInstanceId;
-                    parameter.Description = resultItem.Description;
-                    parameter.MessageText = resultItem.Message;
-                    parameter.Type = (int)Common.GetParamTypeEnum(resultItem.Type);
-                    parameter.SourceType = (int)Common.GetParamSourceTypeEnum(resultItem.SourceType);
-                    parameter.SourceValueFlag = (int)Common.GetParamSourceValueFlagEnum(resultItem.SourceValueFlag);
-                    parameter.OperatorType = (int)Common.GetParamOperTypeEnum(resultItem.Oper);
-                    parameter.TargetType = (int)Common.GetParamTargetTypeEnum(resultItem.TargetType);
+                    parameter.Description = diyParam.Description;
+                    parameter.MessageText = diyParam.Message;
+                    parameter.Type = (int)Common.GetParamTypeEnum(diyParam.Type);
+                    parameter.SourceType = (int)Common.GetParamSourceTypeEnum(diyParam.SourceType);
+                    parameter.SourceValueFlag = (int)Common.GetParamSourceValueFlagEnum(diyParam.SourceValueFlag);
+                    parameter.OperatorType = (int)Common.GetParamOperTypeEnum(diyParam.Oper);
+                    parameter.TargetType = (int)Common.GetParamTargetTypeEnum(diyParam.TargetType);
 
                     // ParameterID is never assigned here. It is read back after Save and used as
                     // the key for the source and target rows below.
@@ -500,14 +500,14 @@ namespace TormeVex
                     sources.ParameterID = parameter.ParameterID.Value;
                     // Each default parameter gets exactly one source value, at sequence 0.
                     sources.Sequence = 0;
-                    sources.Value = resultItem.SourceValue;
+                    sources.Value = diyParam.SourceValue;
 
                     sources.Save();
 
                     // TargetValue is split on commas. Only exactly two parts produce target rows,
                     // e.g. "a,b" gives "a" at sequence 0 and "b" at sequence 1. One part or three
                     // parts give no target rows.
-                    target = resultItem.TargetValue.Split(seps);
+                    target = diyParam.TargetValue.Split(seps);
 
                     if (target.Length.Equals(2))
                     {
