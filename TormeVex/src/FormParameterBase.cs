@@ -851,25 +851,25 @@ namespace TormeVex
                     }
                     break;
                 case (DatabaseTable.Financialtransaction):
-                    PropertyInfo[] properties1 = typeof(FinancialTransaction).GetProperties();
-                    foreach (PropertyInfo p1 in properties1)
+                    PropertyInfo[] transactionProperties = typeof(FinancialTransaction).GetProperties();
+                    foreach (PropertyInfo p in transactionProperties)
                     {
-                        GuiUtils.AddToCombo(c, p1.Name, p1.Name);
+                        GuiUtils.AddToCombo(c, p.Name, p.Name);
                     }
                     break;
                 case (DatabaseTable.Reservationstockitemview):
-                    PropertyInfo[] properties2 = typeof(Talratix.Data._Reservationstockitemview.ColumnNames).GetProperties();
-                    foreach (PropertyInfo p2 in properties2)
+                    PropertyInfo[] reservationProperties = typeof(Talratix.Data._Reservationstockitemview.ColumnNames).GetProperties();
+                    foreach (PropertyInfo p in reservationProperties)
                     {
-                        GuiUtils.AddToCombo(c, p2.Name, p2.Name);
+                        GuiUtils.AddToCombo(c, p.Name, p.Name);
                     }
                     break;
                 case (DatabaseTable.Stockitem):
                 case (DatabaseTable.Item):
-                    PropertyInfo[] properties3 = typeof(Talratix.Data._Stockitem.ColumnNames).GetProperties();
-                    foreach (PropertyInfo p3 in properties3)
+                    PropertyInfo[] stockitemProperties = typeof(Talratix.Data._Stockitem.ColumnNames).GetProperties();
+                    foreach (PropertyInfo p in stockitemProperties)
                     {
-                        GuiUtils.AddToCombo(c, p3.Name, p3.Name);
+                        GuiUtils.AddToCombo(c, p.Name, p.Name);
                     }
                     break;
                 default:
