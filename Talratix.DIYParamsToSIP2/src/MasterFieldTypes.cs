@@ -390,7 +390,7 @@ namespace Talratix.DIYParamsToSIP2
                     // "ParametersToCheck" field.
                     if (message.Parameters.Count > 0)
                     {
-                        SIP2InstanceField sip2Field1 = new SIP2InstanceField();
+                        SIP2InstanceField parametersField = new SIP2InstanceField();
 
                         if (diyConversion == true)
                         {
@@ -404,31 +404,31 @@ namespace Talratix.DIYParamsToSIP2
                             DIYParamXref diyxref = diyParameterXRefs.DIYxRefs.Find(p => p.Key.Equals(parameter + fieldName));
                             if (diyxref != null)
                             {
-                                SIP2InstanceValue sip2Value1 = new SIP2InstanceValue();
-                                sip2Value1.Value = diyxref.Value.ToString();
+                                SIP2InstanceValue parameterValue = new SIP2InstanceValue();
+                                parameterValue.Value = diyxref.Value.ToString();
 
-                                sip2Field1.Values.Add(sip2Value1);
+                                parametersField.Values.Add(parameterValue);
                             }
                         }
 
-                        if (sip2Field1.Values.Count > 0)
+                        if (parametersField.Values.Count > 0)
                         {
                             // CreateField leaves sip2Field positioned on the new row, so
                             // sip2Field.MessageField below reads "ParametersToCheck".
                             CreateField(instanceId, sip2Field, message, "ParametersToCheck", SIP2InstanceField.FieldSourceType.Parameter);
 
-                            for (int valueIndex = 0; valueIndex < sip2Field1.Values.Count; valueIndex++)
+                            for (int valueIndex = 0; valueIndex < parametersField.Values.Count; valueIndex++)
                             {
                                 if (valueIndex.Equals(0))
                                 {
-                                    sip2Field1.Values[valueIndex].ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
+                                    parametersField.Values[valueIndex].ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
                                 }
                                 else
                                 {
-                                    sip2Field1.Values[valueIndex].ValueType = (int)Enums.SIP2InstanceValueType.Parameter;
+                                    parametersField.Values[valueIndex].ValueType = (int)Enums.SIP2InstanceValueType.Parameter;
                                 }
 
-                                CreateValue(sip2Value, instanceId, message.Number, sip2Field1.Values[valueIndex],
+                                CreateValue(sip2Value, instanceId, message.Number, parametersField.Values[valueIndex],
                                             sip2Field.MessageField, SIP2InstanceField.FieldSourceType.Parameter, valueIndex);
                             }
                         }
@@ -436,7 +436,7 @@ namespace Talratix.DIYParamsToSIP2
 
                     if (message.ProcessParameters.Count > 0)
                     {
-                        SIP2InstanceField sip2Field1 = new SIP2InstanceField();
+                        SIP2InstanceField parametersField = new SIP2InstanceField();
 
                         if (diyConversion == true)
                         {
@@ -450,24 +450,24 @@ namespace Talratix.DIYParamsToSIP2
                             DIYParamXref diyxref = diyParameterXRefs.DIYxRefs.Find(p => p.Key.Equals(parameter + fieldName));
                             if (diyxref != null)
                             {
-                                SIP2InstanceValue sip2Value1 = new SIP2InstanceValue();
+                                SIP2InstanceValue parameterValue = new SIP2InstanceValue();
                                 // The stored value is the numeric code of the process-parameter
                                 // enum, not the cross-reference value.
-                                int value = Convert.ToInt16(sip2Value1.GetProcessParameterEnum(parameter));
-                                sip2Value1.Value = value.ToString();
-                                sip2Value1.ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
+                                int value = Convert.ToInt16(parameterValue.GetProcessParameterEnum(parameter));
+                                parameterValue.Value = value.ToString();
+                                parameterValue.ValueType = (int)Enums.SIP2InstanceValueType.StringValue;
 
-                                sip2Field1.Values.Add(sip2Value1);
+                                parametersField.Values.Add(parameterValue);
                             }
                         }
 
-                        if (sip2Field1.Values.Count > 0)
+                        if (parametersField.Values.Count > 0)
                         {
                             CreateField(instanceId, sip2Field, message, "ParametersToProcess", SIP2InstanceField.FieldSourceType.Parameter);
 
-                            for (int valueIndex = 0; valueIndex < sip2Field1.Values.Count; valueIndex++)
+                            for (int valueIndex = 0; valueIndex < parametersField.Values.Count; valueIndex++)
                             {
-                                CreateValue(sip2Value, instanceId, message.Number, sip2Field1.Values[valueIndex],
+                                CreateValue(sip2Value, instanceId, message.Number, parametersField.Values[valueIndex],
                                             sip2Field.MessageField, SIP2InstanceField.FieldSourceType.Parameter, valueIndex);
                             }
                         }
