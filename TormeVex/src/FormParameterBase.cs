@@ -1104,7 +1104,7 @@ namespace TormeVex
             return columns;
         }
 
-        private void GetTableColumns(object talratixTable, List<string> columns, SourceColumnType souceColumnType)
+        private void GetTableColumns(object talratixTable, List<string> columns, SourceColumnType sourceColumnType)
         {
             foreach (PropertyInfo p in talratixTable.GetType().GetProperties())
             {
@@ -1118,7 +1118,7 @@ namespace TormeVex
                 string[] methodParts = p.GetGetMethod().ToString().Split(delimiter);
                 string propertyType = methodParts[0];
 
-                switch (souceColumnType)
+                switch (sourceColumnType)
                     {
                         case (SourceColumnType.All):
                             // For All, only string-typed properties are listed, and
@@ -1228,13 +1228,13 @@ namespace TormeVex
                 return sourceColumnType;
         }
 
-        private void FillTargetTypeCombo(SourceColumnType souceColumnType, SIP2Parameter.ParamSourceType sourceType)
+        private void FillTargetTypeCombo(SourceColumnType sourceColumnType, SIP2Parameter.ParamSourceType sourceType)
         {
             this.comboBoxTargetType.Items.Clear();
             // Column type maps to target types: DateTime to Calculated, Decimal to CalculatedDesc,
             // Integer to Zero, Code to FixedValue or Incomnig, String to Incomnig. With All, an
             // Talratix source omits the Talratix target and Ignore adds none.
-            switch (souceColumnType)
+            switch (sourceColumnType)
             {
                 case (SourceColumnType.All):
                     switch (sourceType)
