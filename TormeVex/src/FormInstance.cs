@@ -262,10 +262,10 @@ namespace TormeVex
                 formParameters.ShowDialog();
                 formParameters.Dispose();
             }
-            catch (Exception exEditParamaeters)
+            catch (Exception exEditParameters)
             {
                 // Errors from the parameter dialog are only logged. The user sees no message.
-                Logger.WriteErrorLog(errorPath, exEditParamaeters.ToString());
+                Logger.WriteErrorLog(errorPath, exEditParameters.ToString());
             }
         }
 

@@ -75,8 +75,8 @@ namespace TormeVex
             this.dataGridParameters.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridParameters.Size = new System.Drawing.Size(870, 150);
             this.dataGridParameters.TabIndex = 0;
-            this.dataGridParameters.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewParameters_CellContentDoubleClick);
-            this.dataGridParameters.RowHeaderMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewParameters_RowHeaderMouseDoubleClick);
+            this.dataGridParameters.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridParameters_CellContentDoubleClick);
+            this.dataGridParameters.RowHeaderMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridParameters_RowHeaderMouseDoubleClick);
             this.dataGridParameters.RowHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridParameters_RowHeaderMouseClick);
             this.dataGridParameters.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridParameters_CellContentClick);
             // 
@@ -389,8 +389,8 @@ namespace TormeVex
             this.Name = "FormParameterBase";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "ParameterBase";
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormParameters_KeyUp);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormParameters_FormClosing);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormParameterBase_KeyUp);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormParameterBase_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridParameters)).EndInit();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

@@ -1388,7 +1388,7 @@ namespace TormeVex
             OnTargetValueChange();
         }
 
-        private void dataGridViewParameters_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void dataGridParameters_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             // A double-click starts an edit only when none is pending and Edit is enabled.
             if (!editPending)
@@ -1400,7 +1400,7 @@ namespace TormeVex
             }
         }
 
-        private void dataGridViewParameters_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void dataGridParameters_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (!editPending)
             {
@@ -1411,7 +1411,7 @@ namespace TormeVex
             }
         }
 
-        private void FormParameters_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormParameterBase_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The prompt appears only while an edit is pending. Yes closes with OK only if the
             // save succeeds; a failed save cancels the close. No discards the edit and closes.
@@ -1439,7 +1439,7 @@ namespace TormeVex
             }
         }
 
-        private void FormParameters_KeyUp(object sender, KeyEventArgs e)
+        private void FormParameterBase_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode.ToString().Equals("F1"))
             {
